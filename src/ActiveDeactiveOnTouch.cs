@@ -1,0 +1,32 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ActiveDeactiveOnTouch : MonoBehaviour {
+
+	public GameObject ObjToActive1;
+	public GameObject ObjToActive2;
+	public GameObject ObjToActive3;
+
+	public GameObject ObjToDeactive1;
+	public GameObject ObjToDeactive2;
+	public GameObject ObjToDeactive3;
+
+	private bool once;
+
+	 void OnMouseDown () {
+
+	 // Null slots are skipped; all activations happen before deactivations, once only.
+	 if(once == false)
+	 {
+	 	if(ObjToActive1) ObjToActive1.SetActive(true);
+	 	if(ObjToActive2) ObjToActive2.SetActive(true);
+	 	if(ObjToActive3) ObjToActive3.SetActive(true);
+
+	 	if(ObjToDeactive1) ObjToDeactive1.SetActive(false);
+	 	if(ObjToDeactive2) ObjToDeactive2.SetActive(false);
+	 	if(ObjToDeactive3)  ObjToDeactive3.SetActive(false);
+
+	 	once = true;
+	}
+	}
+}

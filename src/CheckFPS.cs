@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using System.Collections;
+
+[Serializable]
+public class CheckFPS : MonoBehaviour
+{
+    public GameObject FpsObj;
+
+    public GameObject Bg;
+
+    //  called before Start
+    public CheckFPS()
+    {
+    }
+
+    #pragma warning disable 162
+    /// <summary>
+    /// Start only waits two seconds and then ends.
+    /// </summary>
+    public virtual IEnumerator Start()
+	{
+        yield return new WaitForSeconds(2);
+    }
+    #pragma warning restore 162
+
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Start and Update have empty bodies, so this component has no effect.
+/// </summary>
+[Serializable]
+public class EndAnim : MonoBehaviour
+{
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

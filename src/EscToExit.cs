@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class EscToExit : MonoBehaviour
+{
+	public virtual void Update()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			Application.Quit();
+		}
+		// The Menu key reloads the current scene.
+		if (Input.GetKeyDown(KeyCode.Menu))
+		{
+			Application.LoadLevel(Application.loadedLevel);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

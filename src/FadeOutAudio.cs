@@ -1,0 +1,44 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class FadeOutAudio : MonoBehaviour {
+
+	public float delay;
+	public float FadeSpeed;
+	public float Volume;
+	public int Timer;
+	
+	private bool StartFade;
+	
+	public virtual void Awake()
+	{
+		
+		AudioListener.volume = 1;
+		
+	}
+
+ 	public virtual IEnumerator Start () {
+		
+		yield return new WaitForSeconds(delay);
+		
+		StartFade = true;
+		
+	}
+
+	public virtual void Update () {
+	
+		
+		bool obj = true;
+		
+		
+		// Volume and Timer are mirrored only for inspection; the fade itself reads AudioListener
+		// directly.
+		Volume = AudioListener.volume;
+		Timer = (int)Time.realtimeSinceStartup;
+		
+		if (AudioListener.volume > 0 && StartFade == obj)
+		AudioListener.volume -= FadeSpeed / 100 * Time.deltaTime;
+		
+	}
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+[System.Serializable]
+public class FootSound : MonoBehaviour {
+	
+	
+public GameObject Player;
+
+public virtual void OnTriggerEnter2D (Collider2D coll) {
+
+// Swaps the player's footstep clip names while inside this trigger and restores the defaults on
+// exit.
+if (coll.gameObject == Player){
+((PlayerFoot)(Player.GetComponent(typeof(PlayerFoot)))).AudioWalk = "walkwater";
+((PlayerFoot)(Player.GetComponent(typeof(PlayerFoot)))).AudioRun = "runwater";
+}
+
+}
+
+public virtual void OnTriggerExit2D (Collider2D coll) {
+
+if (coll.gameObject == Player){
+((PlayerFoot)(Player.GetComponent(typeof(PlayerFoot)))).AudioWalk = "walk";
+((PlayerFoot)(Player.GetComponent(typeof(PlayerFoot)))).AudioRun = "run";
+}
+
+}
+
+
+}

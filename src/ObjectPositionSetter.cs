@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class ObjectPositionSetter : MonoBehaviour {
+	
+	public GameObject Obj;
+	public float xx;
+	public float yy;
+	
+			/// <summary>
+			/// Sets x, then y, keeping z unchanged.
+			/// </summary>
+			void Start () {
+					var spnew = xx;
+					var sppnew = Obj.transform.position;
+					sppnew.x = spnew;
+					Obj.transform.position = sppnew;	
+					
+					var spnewY = yy;
+					var sppnewY = Obj.transform.position;
+					sppnewY.y = spnewY;
+					Obj.transform.position = sppnewY;	
+					
+					}
+	
+		/// <summary>
+		/// OnEnable runs before Start on the first enable, so the position is written twice. Each
+		/// later re-enable resets it again.
+		/// </summary>
+		public void OnEnable() {
+					var spnew = xx;
+					var sppnew = Obj.transform.position;
+					sppnew.x = spnew;
+					Obj.transform.position = sppnew;	
+					
+					var spnewY = yy;
+					var sppnewY = Obj.transform.position;
+					sppnewY.y = spnewY;
+					Obj.transform.position = sppnewY;	
+		
+		}	
+}
