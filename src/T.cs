@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Boo.Lang.Runtime.DynamicDispatching;
 using System.Runtime.CompilerServices;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class touchMenu : MonoBehaviour {

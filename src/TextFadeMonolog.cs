@@ -21,7 +21,7 @@ public class TextFadeMonolog : MonoBehaviour
     private bool once = true;
     private int numbers;
     public GUIStyle TextStyle;
-    public List<texttClass> AutoText = new List<texttClass>();
+    public List<texttClass2> AutoText = new List<texttClass2>();
 
     public virtual void OnMouseDown()
     {

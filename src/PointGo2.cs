@@ -1,0 +1,87 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+[System.Serializable]
+public class animationOptionClass
+{
+	public string objectNeed;	//Name of the object an animation needs
+}
+
+[System.Serializable]
+public class allobjectsClass
+{
+	public List<animationOptionClass> animationOptions = new List<animationOptionClass>();
+}
+
+[System.Serializable]
+public class PointGo2 : MonoBehaviour
+{						//Call this script on the Player: a tap walks the player to the tapped object or point
+	public static RaycastHit2D hit;	//The last tap taken; its collider is null when the tap hit nothing
+	public static bool typekon;	//Set when the player reaches a tapped object, so Type types its description
+	
+	public bool click;		//True only in the frame of a tap taken here
+	public int chek;		//1 in the frame of a tap on another collider than the last tap's
+	public bool DisableWalking;	//While set, taps are not taken and the player does not walk
+	public int cutanim;		//Animator "CutAnim"; while it is not 0 the player does not walk
+	public bool FacingRight;	//Applied every frame as the sign of localScale.x
+	public bool MidAnimation;	//Set once the player stands at the tapped object or at MidPoint
+	public Vector3 MidPoint;	//A script sets this and GoMidAnimation to walk the player to MidPoint.x
+	public bool GoMidAnimation;
+	public List<allobjectsClass> allobjects = new List<allobjectsClass>();	//Interaction options of the scene's objects
+	
+	private float speed;		//Walking speed in units a second
+	private float targetX;
+	private bool walking;
+	private bool toObject;		//The walk ends at a tapped collider
+	private Collider2D lastTapped;
+	
+	public PointGo2() {
+		this.speed = 2;
+	}
+	
+	public void Update() {
+		click = false;
+		chek = 0;
+		if (!DisableWalking) {
+			(GetComponent(typeof(Animator)) as Animator).SetInteger("CutAnim", cutanim);
+			if (Input.GetMouseButtonDown(0)) {	//Take the tap: what is under it, and where to walk
+				Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+				hit = Physics2D.Raycast(point, Vector2.zero);
+				click = true;
+				if (hit.collider != lastTapped) chek = 1;
+				lastTapped = hit.collider;
+				toObject = hit.collider != null;
+				WalkTo(toObject ? hit.collider.transform.position.x : point.x);
+			}
+		}
+		if (GoMidAnimation && !walking) {	//A script asks for the walk to MidPoint
+			toObject = false;
+			WalkTo(MidPoint.x);
+		}
+		if (walking && cutanim == 0 && (!DisableWalking || GoMidAnimation)) {
+			Vector3 position = transform.position;
+			position.x = Mathf.MoveTowards(position.x, targetX, speed * Time.deltaTime);
+			transform.position = position;
+			if (position.x == targetX) {	//Arrived
+				walking = false;
+				if (GoMidAnimation) {
+					MidAnimation = true;
+					GoMidAnimation = false;
+				} else if (toObject) {
+					MidAnimation = true;
+					typekon = true;
+				}
+			}
+		}
+		Vector3 scale = transform.localScale;
+		scale.x = Mathf.Abs(scale.x) * (FacingRight ? 1 : -1);
+		transform.localScale = scale;
+	}
+	
+	private void WalkTo(float x) {
+		targetX = x;
+		walking = true;
+		MidAnimation = false;
+		if (x != transform.position.x) FacingRight = x > transform.position.x;
+	}
+}
