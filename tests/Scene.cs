@@ -33,6 +33,22 @@ public abstract class Scene
 		return go;
 	}
 
+	// A level as the game joins it: the main camera carries CameraFollow, Inventory, Type,
+	// TouchPauseMenu and FadeControl (off until a door fades); "Player" has PointGo2, an Animator
+	// ("Look" 0), GetColorRoom and a BoxCollider2D. Returns the player.
+	public static GameObject Level(float playerX = 0)
+	{
+		GameObject player = Player(playerX);
+		Host.Add<GetColorRoom>(player);
+		GameObject cam = MainCamera(playerX);
+		Host.Add<CameraFollow>(cam).target = player.transform;
+		Host.Add<Inventory>(cam);
+		Host.Add<Type>(cam).Player = player;
+		Host.Add<TouchPauseMenu>(cam);
+		Host.Add<FadeControl>(cam).enabled = false;
+		return player;
+	}
+
 	public static GameObject Thing(string name, float x, float y = 0, float width = 1, float height = 1)
 	{
 		GameObject go = new GameObject(name);
