@@ -18,6 +18,7 @@ public class FadeOut : MonoBehaviour {
 	private float FadeOpacity = -0.1f;
 	
 	public bool faded;
+	public string LevelToGo;
 	
 	public virtual void LateUpdate()
 	{
@@ -46,6 +47,13 @@ public class FadeOut : MonoBehaviour {
 				if (FadeOpacity > 1 && AudioListener.volume == 0){faded = true;}
 			}
 			
+			// Once the screen is black, the choice touchMenu recorded is carried out.
+			if (faded)
+			{
+				if (((touchMenu)(((Component)(this)).GetComponent(typeof(touchMenu)))).dokme == 1) LevelSerializer.Resume();
+				if (((touchMenu)(((Component)(this)).GetComponent(typeof(touchMenu)))).dokme == 2) Application.LoadLevel(LevelToGo);
+				if (((touchMenu)(((Component)(this)).GetComponent(typeof(touchMenu)))).dokme == 3) Application.LoadLevel("04.Extra");
+			}
 		}
 		
 	}

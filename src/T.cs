@@ -139,6 +139,13 @@ public class touchMenu : MonoBehaviour {
 		}
 	}
 	
+	public new virtual void Update () {
+		// The phone's back key asks whether to quit, unless a menu choice is under way.
+		if (Input.GetKeyDown(KeyCode.Escape) && ExitDisable == false) {
+			showexit = true;
+		}
+	}
+	
 	public new virtual void OnGUI () {
 		// A lower depth draws on top, so this menu covers the vignette at -500 but stays under the
 		// typed text at -1000.
