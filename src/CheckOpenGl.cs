@@ -41,6 +41,7 @@ public class CheckOpenGl : MonoBehaviour
 
     public virtual void OnGUI()
     {
+        deltaTime = Time.deltaTime;
         FPS = 1.0f / deltaTime;
         GUI.Button(new Rect(5, yy, 400, 20), "Res:" + Resolutionn + "  GraphicRam:" + SystemInfo.graphicsMemorySize + "  FPS:" + FPS);
     }

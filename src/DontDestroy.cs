@@ -21,12 +21,9 @@ public class DontDestroy : MonoBehaviour
 	public virtual void Update()
 	{
 		// An empty DontDestroyOn never destroys the object.
-		for (int i = 0; i < DontDestroyOn.Length; i++)
+		if (DontDestroyOn.Length > 0 && Array.IndexOf(DontDestroyOn, Application.loadedLevelName) < 0 && Application.loadedLevelName != thisLevel)
 		{
-			if (Application.loadedLevelName != DontDestroyOn[i] && Application.loadedLevelName != thisLevel)
-			{
-				UnityEngine.Object.Destroy(gameObject);
-			}
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 

@@ -19,10 +19,10 @@ public class GetColor : MonoBehaviour {
 		}
 		
 		// Sorting orders -20 and 20 keep their own layer instead of copying the controller's;
-		// otherwise the enum name is used as the layer name.
+		// any other Layer is used by name.
 		if(Layer == Layers.GetIt && sr.sortingOrder != -20 && sr.sortingOrder != 20)
 			sr.sortingLayerName = ((SpriteRenderer)(GameObject.Find("ColorController").GetComponent(typeof(SpriteRenderer)))).sortingLayerName;
-		else 
+		else if(Layer != Layers.GetIt)
 			sr.sortingLayerName = Layer.ToString();	
 		}
 	}
