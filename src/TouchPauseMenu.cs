@@ -46,10 +46,22 @@ public class TouchPauseMenu : MonoBehaviour
 
     public AudioClip SoundClip;
 
-    /// <summary>
-    /// Nothing in this class assigns SoundSource, so it must be set before a button is clicked.
-    /// </summary>
     private AudioSource SoundSource;
+
+    public virtual void Awake()
+    {
+        SoundSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+    }
+
+    // The phone's back key arrives as Escape and pauses or resumes the game.
+    public virtual void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape))
+        {
+            isPaused = !isPaused;
+            Time.timeScale = isPaused ? 0 : 1;
+        }
+    }
 
 	public virtual IEnumerator thePauseMenu ()
 	{
