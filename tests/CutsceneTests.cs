@@ -60,7 +60,15 @@ public class CutsceneTests : Scene
 		Assert.Empty(Host.Errors);
 	}
 
-	static T Cut<T>(string name) where T : Component { GameObject go = new GameObject(name); go.SetActive(false); return Host.Add<T>(go); }
+	// A cutscene's own camera, off until its scene starts; tagged as the level's camera is, so taps
+	// find it while the level's camera is off.
+	static T Cut<T>(string name) where T : Component
+	{
+		GameObject go = Off(name);
+		go.tag = "MainCamera";
+		Host.Add<Camera>(go);
+		return Host.Add<T>(go);
+	}
 
 	[Fact]
 	public void AnEndSceneHidesTheLevelFadesOutAfterItsTimeItsDialogueOrEscapeThenGivesItBackAndSwapsItsObjects()
@@ -111,6 +119,104 @@ public class CutsceneTests : Scene
 		Host.StepSeconds(2);
 		Assert.True(main.enabled);
 		Assert.False(ends[2].gameObject.active);
+		Assert.Empty(Host.Errors);
+	}
+
+	static void Back() { Host.Tap(42, 38); }
+
+	[Fact]
+	public void TheDresserSkipsOnlyOnceTheKeyIsGoneTheTvOnItsButtonAndJinOnEscape()
+	{
+		GameObject player = Level(0), key = Thing("Key", 2), dresser = Thing("Dresser", 3), jin = Off("Jin"), tree = Thing("Tree", 4);
+		Camera main = Camera.main;
+		PointGo2 walker = player.GetComponent<PointGo2>();
+		CameraDresserEnd d = Cut<CameraDresserEnd>("Dresser End");
+		Host.Add<BackBtn>(d.gameObject);
+		d.Player = player; d.CameraToActive = main; d.Key = key; d.JinCtrl = jin; d.Dresser = dresser; d.CanPassScene = true; d.fadeOutTexture = Black;
+		JinController jc = Host.Add<JinController>(jin);
+		d.gameObject.SetActive(true);
+		Host.Step();
+		Assert.False(main.enabled);
+		Back();
+		Host.Key(KeyCode.Escape);
+		Host.StepSeconds(3);
+		Assert.False(d.BackBtnBool || main.enabled);
+		Object.Destroy(key);
+		Host.Step();
+		Back();
+		Assert.True(Host.StepUntil(() => !d.gameObject.active, 180));
+		Assert.True(main.enabled && jc.FoundKey);
+		Assert.False(dresser.active);
+
+		CameraTvEnd t = Cut<CameraTvEnd>("Tv End");
+		Host.Add<BackBtnTv>(t.gameObject);
+		t.Player = player; t.CameraToActive = main; t.WaitTime = 60; t.ObjToDeActive = new[] { tree, null }; t.fadeOutTexture = Black;
+		t.gameObject.SetActive(true);
+		Host.Step();
+		Assert.False(main.enabled || main.GetComponent<Inventory>().Showing);
+		Back();
+		Assert.True(Host.StepUntil(() => !t.gameObject.active, 180));
+		Assert.True(main.enabled && main.GetComponent<Inventory>().Showing);
+		Assert.False(tree.active);
+
+		CameraJin2 j = Cut<CameraJin2>("Jin2");
+		j.Player = player; j.CameraToActive = main; j.WaitTime = 60; j.waitForPlayerAnim = 1; j.CanPassScene = true; j.ObjToDeActive = new GameObject[0];
+		j.gameObject.SetActive(true);
+		Host.Step();
+		Assert.Equal(-0.2186871f, player.transform.position.x);
+		Host.StepSeconds(1);
+		Assert.Equal(4, walker.cutanim);
+		Host.Key(KeyCode.Escape);
+		Assert.True(Host.StepUntil(() => !j.gameObject.active, 180));
+		Assert.True(main.enabled);
+		Assert.Equal(0, walker.cutanim);
+		Assert.False(walker.FacingRight);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void TheCouchFrameAndLilyCardScenesEndOnTheirTimeTheCardOnlyAfterTheFlowerIsGone()
+	{
+		GameObject player = Level(0), frame = Thing("Frame", 2), glass = Off("Glass"), door = Thing("GlassDoor", 3), flower = Thing("Flower", 4), card = Off("Card");
+		Camera main = Camera.main;
+		Inventory inv = main.GetComponent<Inventory>();
+		Audio("couch");
+		ObjectSimple near = Host.Add<ObjectSimple>(frame);
+		near.ObjectDistance = objDistance.Far;
+		Host.Add<ifTouchFrameUp>(frame);
+		CameraCouchEnd c = Cut<CameraCouchEnd>("Couch End");
+		c.Player = player; c.CameraToActive = main; c.Frame = frame; c.AudioName = "couch"; c.WaitTime = 4; c.fadeOutTexture = Black;
+		c.gameObject.SetActive(true);
+		Host.Step();
+		Assert.False(inv.Showing);
+		Assert.NotNull(GameObject.Find("AudioObject couch"));
+		Host.StepSeconds(1.5f);
+		Assert.Equal(-1.1f, player.transform.position.y);
+		Assert.True(Host.StepUntil(() => !c.gameObject.active, 360));
+		Assert.True(inv.Showing && frame.GetComponent<ifTouchFrameUp>().ok);
+		Assert.Equal(objDistance.Near, near.ObjectDistance);
+
+		AllahFrameEndScene a = Cut<AllahFrameEndScene>("Allah End");
+		foreach (Behaviour b in new Behaviour[] { Host.Add<CutSceneObject>(door), Host.Add<playAudio>(door), Host.Add<TypeDisable>(door) }) b.enabled = false;
+		a.Player = player; a.MainCamera = main; a.CamGlassActive = glass; a.GlassDoor = door; a.WaitTime = 1; a.fadeOutTexture = Black;
+		a.gameObject.SetActive(true);
+		Host.Step();
+		Assert.False(main.enabled || inv.Showing);
+		Assert.True(Host.StepUntil(() => !a.gameObject.active, 240));
+		Assert.True(inv.Showing && glass.active && door.GetComponent<CutSceneObject>().enabled && door.GetComponent<TypeDisable>().enabled);
+		main.enabled = true;
+
+		CameraLilyCard l = Cut<CameraLilyCard>("Lily End");
+		l.Player = player; l.MainCamera = main; l.TelradorFlower = flower; l.ObjToActive = card; l.WaitTime = 1; l.fadeOutTexture = Black;
+		l.gameObject.SetActive(true);
+		Host.StepSeconds(3);
+		Assert.True(main.enabled && inv.Showing);
+		Object.Destroy(flower);
+		Host.StepSeconds(0.2f);
+		Assert.False(main.enabled || inv.Showing || main.GetComponent<Type>().ShowText);
+		Assert.True(card.active);
+		Assert.True(Host.StepUntil(() => !l.gameObject.active, 240));
+		Assert.True(main.enabled && inv.Showing && main.GetComponent<Type>().ShowText);
 		Assert.Empty(Host.Errors);
 	}
 }
