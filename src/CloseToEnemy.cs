@@ -26,6 +26,18 @@ public class CloseToEnemy : MonoBehaviour {
     private int fadeDir;	// the fade's direction, 1 turns the fade on and -1 turns it off
     private bool yebar;
 
+    void Update()
+    {
+        if (Mathf.Abs(Player.transform.position.x - Enemy.transform.position.x) < 0.5f && once == false)
+        {
+            if (SecondCam) SecondCam.SetActive(true);
+            if (Blood) Blood.SetActive(true);
+            if (AudioObject) AudioObject.SetActive(true);
+            StartCoroutine(DoWithDelay());
+            StartCoroutine(finishit());
+            once = true;
+        }
+    }
 
     public void OnGUI()
     {

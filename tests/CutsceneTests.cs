@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class CutsceneTests : Scene
+public partial class CutsceneTests : Scene
 {
 	static readonly Texture2D Black = Host.Texture("black");
 	// The alpha of the black overlay drawn this frame, -1 if none.
