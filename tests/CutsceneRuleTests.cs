@@ -54,4 +54,63 @@ public partial class CutsceneTests
 		Assert.True(Host.StepUntil(() => Application.loadedLevelName == "01.SunChurch", 180));
 		Assert.Empty(Host.Errors);
 	}
+
+	[Fact]
+	public void TheDeadEnemyJinTheBloodyStoneAndTheHeadacheCutToTheirCameraOnceTheirConditionsHold()
+	{
+		GameObject player = Level(0), dead = Thing("Dead", 2), door = Thing("Door", -5), on = Off("Jin"), wire = Thing("WireDanger", 1), stone = Off("Stone"), card = Off("Card");
+		Camera main = Camera.main;
+		Camera[] cams = Enumerable.Range(0, 5).Select(i => Cut<Camera>("Cam" + i)).ToArray();
+		GameObject[] objs = { Off("A"), Off("B"), Off("C") };
+		foreach (GameObject o in objs) Host.Add<Objects>(o);
+		Open666 open = Host.Add<Open666>(door);
+		JinCheck check = Host.Add<JinCheck>(Thing("Check", 30));
+		check.Player = player; check.Cam2 = cams[0]; check.ObjectToActive = on;
+		check.ObjectDisable1 = objs[0]; check.ObjectDisable2 = objs[1]; check.ObjectDisable3 = objs[2];
+		TouchDeadEnemy touch = Host.Add<TouchDeadEnemy>(dead);
+		touch.LastDoor = door; touch.Cam2 = cams[1]; touch.JinController = check.gameObject;
+		LeveLcontroller1 lc = Host.Add<LeveLcontroller1>(new GameObject("Level1"));
+		lc.BloodyStone = stone; lc.Card = card; lc.Cam2 = cams[2];
+		HeadAche ache = Host.Add<HeadAche>(Thing("Ache", 20));
+		ache.Player = player; ache.Cam2 = cams[3];
+		JinController jin = Host.Add<JinController>(Thing("JinCtrl", 25));
+		jin.Player = player; jin.MainCamera = main; jin.Cam2 = cams[4]; jin.FoundKey = true;
+		jin.MusicLevel = Off("Music");
+		MusicRandom music = Host.Add<MusicRandom>(jin.MusicLevel);
+
+		Host.StepSeconds(1.1f);
+		Assert.False(on.active);
+		Host.TapWorld(new Vector3(2, 0, 0));
+		Assert.True(open.FoundPass && check.BoolOk && cams[1].gameObject.active);
+		Assert.False(main.enabled);
+		main.enabled = true;
+		Host.StepSeconds(3);
+		Assert.True(on.active && cams[0].gameObject.active);
+		Assert.False(main.enabled || objs.Any(o => o.GetComponent<Objects>()) || check);
+
+		main.enabled = true;
+		At(player, 16, 1.1f);
+		Assert.True(wire && lc.chekedDoor1);
+		At(player, -3, 1.1f);
+		Assert.False(wire || main.enabled);
+		Assert.True(stone.active && card.active && cams[2].gameObject.active);
+
+		main.enabled = true;
+		At(player, 21);
+		Assert.False(main.enabled || ache);
+		Assert.Equal(1, player.GetComponent<PointGo2>().cutanim);
+		Assert.Equal(1, main.orthographicSize);
+		Assert.True(cams[3].gameObject.active);
+
+		main.enabled = true;
+		Host.StepSeconds(1);
+		Assert.True(jin);
+		jin.CupUsed = true;
+		Host.StepSeconds(0.1f);
+		Assert.False(main.enabled || jin);
+		Assert.Equal(5, player.GetComponent<PointGo2>().cutanim);
+		Assert.Equal("suslast", music.AudioName);
+		Assert.True(cams[4].gameObject.active);
+		Assert.Empty(Host.Errors);
+	}
 }

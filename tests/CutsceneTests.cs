@@ -67,7 +67,7 @@ public partial class CutsceneTests : Scene
 		GameObject go = Off(name);
 		go.tag = "MainCamera";
 		Host.Add<Camera>(go);
-		return Host.Add<T>(go);
+		return go.GetComponent<T>() ?? Host.Add<T>(go);
 	}
 
 	[Fact]
