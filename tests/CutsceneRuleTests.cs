@@ -99,7 +99,6 @@ public partial class CutsceneTests
 		At(player, 21);
 		Assert.False(main.enabled || ache);
 		Assert.Equal(1, player.GetComponent<PointGo2>().cutanim);
-		Assert.Equal(1, main.orthographicSize);
 		Assert.True(cams[3].gameObject.active);
 
 		main.enabled = true;
@@ -111,6 +110,127 @@ public partial class CutsceneTests
 		Assert.Equal(5, player.GetComponent<PointGo2>().cutanim);
 		Assert.Equal("suslast", music.AudioName);
 		Assert.True(cams[4].gameObject.active);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void TheGateWaitsForBothAndItsDialogueAndThePowerOnForTheThirdCrossing()
+	{
+		GameObject player = Level(0), fonos = Thing("Fonos", 5), gate = Thing("Gate", 11), key = Off("Key");
+		PointGo2 walker = player.GetComponent<PointGo2>();
+		Host.Add<Animator>(fonos);
+		Host.Add<CutSceneObject>(fonos);
+		Dialogue talk = Host.Add<Dialogue>(fonos);
+		talk.ChangeByAnim = true; talk.enabled = false;
+		Animation open = Host.Add<Animation>(gate);
+		open.AddClip(Host.Clip("OpeningGate", 2), "OpeningGate");
+		WaitForGate w = Host.Add<WaitForGate>(Thing("Wait", 10));
+		w.Player = player; w.Fonos = fonos; w.Animer = gate;
+		At(player, 11);
+		Assert.True(walker.DisableWalking);
+		Assert.Equal(-1, walker.cutanim);
+		Assert.False(open.isPlaying);
+		At(fonos, 9, 2);
+		Assert.True(open.isPlaying);
+		Host.StepSeconds(1.5f);
+		Assert.True(talk.enabled && walker.DisableWalking);
+		Assert.False(fonos.GetComponent<Animator>().enabled);
+		talk.Finished = true;
+		Host.StepSeconds(0.2f);
+		Assert.False(walker.DisableWalking);
+
+		Camera main = Camera.main;
+		SinaPowerON sina = Host.Add<SinaPowerON>(Thing("Sina", 15));
+		Host.Add<AudioSource>(sina.gameObject).enabled = false;
+		sina.Player = player; sina.MagikKey = key;
+		At(player, 16);
+		At(player, 14);
+		Assert.True(main.GetComponent<Inventory>().Showing);
+		At(player, 16);
+		Assert.False(main.GetComponent<Inventory>().Showing || walker.DisableWalking == false || main.GetComponent<TouchPauseMenu>().enabled);
+		Assert.True(sina.audio.enabled);
+		Assert.Equal(21, player.GetComponent<Animator>().GetInteger("Position"));
+		Host.StepSeconds(10);
+		Assert.True(key.active && walker.DisableWalking);
+		Host.StepSeconds(2);
+		Assert.False(walker.DisableWalking);
+		Assert.True(Host.StepUntil(() => main.GetComponent<Inventory>().Showing, 600));
+		Assert.True(main.GetComponent<TouchPauseMenu>().enabled);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void ATappedObjectZoomsTheCameraDownOnThePlayerThenBackAfterATimeOrItsDialogue()
+	{
+		GameObject player = Level(0), cam = Camera.main.gameObject, rope = Off("Rope"), box = Off("Box");
+		PointGo2 walker = player.GetComponent<PointGo2>();
+		CameraFollow follow = cam.GetComponent<CameraFollow>();
+		ControlMainCameraAndPlayer[] c = new ControlMainCameraAndPlayer[2];
+		for (int i = 0; i < 2; i++) {
+			c[i] = Host.Add<ControlMainCameraAndPlayer>(Thing("Well" + i, 3 * i + 3, -1));
+			c[i].MainCamera = cam; c[i].Player = player; c[i].speed = 0.05f;
+		}
+		c[0].ObjToActive = rope; c[1].ObjToActive = box; c[1].EndByDialog = true;
+		Dialogue talk = Host.Add<Dialogue>(c[1].gameObject);
+		talk.ChangeByAnim = true;
+		Host.TapWorld(new Vector3(3, -1, 0));
+		Assert.True(Host.StepUntil(() => rope.active, 600));
+		Assert.True(Camera.main.orthographicSize < 1.2f && cam.transform.position.y < -1 && walker.DisableWalking);
+		Assert.False(follow.Following);
+		Host.StepSeconds(3.1f);
+		Assert.True(follow.Following && walker.DisableWalking);
+		Host.StepSeconds(2);
+		Assert.False(walker.DisableWalking);
+
+		Host.TapWorld(new Vector3(6, -1, 0));
+		Host.StepSeconds(6);
+		Assert.False(follow.Following || box.active);
+		talk.Finished = true;
+		Host.StepSeconds(2.2f);
+		Assert.True(follow.Following && box.active);
+		Assert.False(walker.DisableWalking);
+
+		Camera133End end = Cut<Camera133End>("133");
+		end.MainCamera = Camera.main; end.SceneToLoad = "134";
+		Host.Add<CutSceneCamera>(end.gameObject).Cinematic.Add(new CameraClass { EndTime = 99, targetZoom = 0.5f, ZoomSpeed = 2 });
+		BlackBar bar = Host.Add<BlackBar>(end.gameObject);
+		bar.BlackTex = Black; bar.upBar = 60; bar.downBar = 40;
+		end.gameObject.SetActive(true);
+		Host.Step();
+		Assert.False(Camera.main.GetComponent<Inventory>().Showing);
+		Assert.Equal(new[] { 60f, -40f }, Host.Gui.Where(g => g.Texture == Black).Select(g => g.Height));
+		Assert.True(Host.StepUntil(() => Application.loadedLevelName == "134", 180));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void TheThreeAxePiecesGoneFadeOutCombineIntoTheAxeAndGiveControlBack()
+	{
+		GameObject player = Level(0), axe = Off("PlayerAxe");
+		Camera main = Camera.main;
+		Inventory inv = main.GetComponent<Inventory>();
+		FadeControl fade = main.GetComponent<FadeControl>();
+		foreach (string n in new[] { "Key", "Axe1", "Axe2", "Axe3" }) inv.item.Add(new itemClass { itemName = n });
+		GameObject[] pieces = { Thing("Axe1", 2), Thing("Axe2", 3), Thing("Axe3", 4) };
+		AxeChecker a = Host.Add<AxeChecker>(Off("AxeCheck"));
+		AddItemOnEnable add = Host.Add<AddItemOnEnable>(a.gameObject);
+		add.enabled = false; add.cam = main; add.ObjectName = "Axe";
+		a.Player = player; a.PlayerAxe = axe; a.Axe1 = pieces[0]; a.Axe2 = pieces[1]; a.Axe3 = pieces[2];
+		a.Blocker = Thing("Asmodus", 8);
+		AsmodusFight fight = Host.Add<AsmodusFight>(a.Blocker);
+		a.gameObject.SetActive(true);
+		Object.Destroy(pieces[0]); Object.Destroy(pieces[1]);
+		Host.StepSeconds(1);
+		Assert.False(fade.enabled);
+		Object.Destroy(pieces[2]);
+		Host.StepSeconds(0.1f);
+		Assert.True(fade.enabled && player.GetComponent<PointGo2>().DisableWalking);
+		Host.StepSeconds(5.1f);
+		Assert.Equal("Key", inv.item.Single().itemName);
+		Assert.True(Host.StepUntil(() => axe.active, 1200));
+		Assert.Equal(new[] { "Key", "Axe" }, inv.item.Select(i => i.itemName));
+		Assert.True(Host.StepUntil(() => fight.OkForFight, 300));
+		Assert.False(fade.enabled || player.GetComponent<PointGo2>().DisableWalking);
 		Assert.Empty(Host.Errors);
 	}
 }

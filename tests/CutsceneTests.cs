@@ -13,31 +13,28 @@ public partial class CutsceneTests : Scene
 	[Fact]
 	public void ACinematicStartsAsThePlayerPassesWaitsForItsDialogueThenPutsBothAtTheirMarkersAndGivesControlBack()
 	{
-		GameObject player = Level(0), cam = Camera.main.gameObject, lily = Thing("Lily", 9), door = Off("Door");
-		GameObject cinema = Thing("Cinematic", 3), shots = Off("Shots");
+		GameObject player = Level(0), lily = Thing("Lily", 9), door = Off("Door"), cinema = Thing("Cinematic", 3), shots = Off("Shots");
+		Camera main = Camera.main;
+		PointGo2 walker = player.GetComponent<PointGo2>();
 		Host.Add<Animator>(cinema);
 		Dialogue talk = Host.Add<Dialogue>(cinema);
 		talk.ChangeByAnim = true;
 		talk.TextStyle = Host.Style("t");
 		talk.Texts.Add(new TextsClass { Text = "hello" });
 		CinematicCTRL c = Host.Add<CinematicCTRL>(cinema);
-		c.ComeFromLeft = true; c.Player = player; c.MainCamera = cam; c.OtherCharacter = lily; c.CinemaObjects = shots;
+		c.ComeFromLeft = true; c.Player = player; c.MainCamera = main.gameObject; c.OtherCharacter = lily; c.CinemaObjects = shots;
 		c.PlayerCinema = Thing("P", 5, -1); c.OtherCinema = Thing("O", 6, -1); c.ObjToActive = door; c.AnimPosNumber = 2;
 		c.fadeOutTexture = Black;
 
 		Host.StepSeconds(1);
-		Assert.True(cam.GetComponent<Camera>().enabled);
+		Assert.True(main.enabled);
 		Assert.Equal(-1, Fade());
 		Host.TapWorld(new Vector3(4, 3, 0));
 		Assert.True(Host.StepUntil(() => shots.active, 300));
 		Host.Step();
-		Assert.True(player.transform.position.x > 3);
-		Assert.True(Fade() > 0.9f);
+		Assert.True(player.transform.position.x > 3 && Fade() > 0.9f && walker.DisableWalking);
 		Assert.Equal(2, cinema.GetComponent<Animator>().GetInteger("Position"));
-		Assert.True(player.GetComponent<PointGo2>().DisableWalking);
-		Assert.False(cam.GetComponent<Camera>().enabled);
-		Assert.False(cam.GetComponent<Inventory>().Showing);
-		Assert.False(cam.GetComponent<TouchPauseMenu>().enabled);
+		Assert.False(main.enabled || main.GetComponent<Inventory>().Showing || main.GetComponent<TouchPauseMenu>().enabled);
 		Assert.True(player.transform.position.y < -90);
 		Host.StepSeconds(1);
 		Assert.Equal(0, Fade());
@@ -45,18 +42,23 @@ public partial class CutsceneTests : Scene
 		talk.GoNextByAnim();
 		Host.StepSeconds(3);
 		Assert.Equal(0, Fade());
-		Assert.False(cam.GetComponent<Camera>().enabled);
+		Assert.False(main.enabled);
 		talk.GoNextByAnim();
-		Assert.True(Host.StepUntil(() => cam.GetComponent<Camera>().enabled, 120));
+		Assert.True(Host.StepUntil(() => main.enabled, 120));
 		Assert.Equal(1, Fade());
 		Assert.Equal(new Vector3(5, -1, 0), player.transform.position);
 		Assert.Equal(new Vector3(6, -1, 0), lily.transform.position);
-		Assert.False(shots.active);
-		Assert.True(door.active);
-		Assert.True(cam.GetComponent<Camera>().enabled && cam.GetComponent<Inventory>().Showing && cam.GetComponent<TouchPauseMenu>().enabled);
-		Assert.False(player.GetComponent<PointGo2>().DisableWalking);
+		Assert.False(shots.active || walker.DisableWalking);
+		Assert.True(door.active && main.GetComponent<Inventory>().Showing && main.GetComponent<TouchPauseMenu>().enabled);
 		Assert.True(cinema.active);
 		Assert.True(Host.StepUntil(() => !cinema.active, 180));
+
+		CinematicCTRL l = Host.Add<CinematicCTRL>(Thing("Next", 50));
+		Host.Add<Animator>(l.gameObject); Host.Add<Dialogue>(l.gameObject).ChangeByAnim = true;
+		l.LetsStart = l.ComeFromLeft = true; l.Player = player; l.MainCamera = main.gameObject; l.OtherCharacter = lily; l.CinemaObjects = shots;
+		Host.Step();
+		Assert.True(shots.active);
+
 		Assert.Empty(Host.Errors);
 	}
 
