@@ -20,13 +20,14 @@ public class CameraJin2 : MonoBehaviour {
 	public float waitForPlayerAnim;
 	
 	/// <summary>
-	/// Hides the main camera and inventory, starts the player's animation, then fades out after
+	/// Hides the main camera, inventory and pause menu, starts the player's animation, then fades out after
 	/// WaitTime.
 	/// </summary>
 	IEnumerator Start (){
 
         if(Camera.main){
 			Camera.main.GetComponent<Inventory>().Showing = false;
+			Camera.main.GetComponent<TouchPauseMenu>().enabled = false;
 
 			Camera.main.GetComponent<Camera>().enabled = false;
 		}
