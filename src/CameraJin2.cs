@@ -20,8 +20,8 @@ public class CameraJin2 : MonoBehaviour {
 	public float waitForPlayerAnim;
 	
 	/// <summary>
-	/// Hides the main camera, inventory and pause menu, starts the player's animation, then fades out after
-	/// WaitTime.
+	/// Hides the main camera, inventory and pause menu, starts the player's animation, then fades
+	/// out after WaitTime.
 	/// </summary>
 	IEnumerator Start (){
 
