@@ -40,7 +40,7 @@ public class BombCounter : UnityEngine.MonoBehaviour
             {
                 secondsLeft = 0;
             }
-            TimeShow = secondsLeft.ToString();
+            TimeShow = secondsLeft.ToString("00");
             ((UnityEngine.UI.Text) GetComponent(typeof(UnityEngine.UI.Text))).text = "04:" + TimeShow;
         }
     }
