@@ -121,10 +121,10 @@ namespace UnityEngine
 
 	public struct Matrix4x4
 	{
-		// Row-major: m[row * 4 + column].
+		// Row-major: m[row * 4 + column]; a default matrix is all zero, as in Unity.
 		float[] m;
 
-		float this[int r, int c] { get { return m == null ? (r == c ? 1 : 0) : m[r * 4 + c]; } }
+		float this[int r, int c] { get { return m == null ? 0 : m[r * 4 + c]; } }
 
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
 		{
