@@ -47,10 +47,10 @@ public class CutSceneAudio : MonoBehaviour //把这个代码attach在你想要�
 			}
 			if(Cinematic[i].EndTime == Timer && once == true)
 			{ //若结束时间==计时器时间...
-				once = false; //只执行一次
-			// With Stop false the end tick still clears once, and nothing re-arms it.
+			// Only a stop clears once, as Timerend re-arms it 1 s later.
 			if(Cinematic[i].Stop == true) //如果Stop==真
 			{
+				once = false; //只执行一次
 				AudioController.Stop(Cinematic[i].SoundName, Cinematic[i].FadeTime); //...一行执行以下命令
 				StartCoroutine(Timerend());
 			}
