@@ -46,7 +46,7 @@ public class TextTypeAutoFade : MonoBehaviour
             // A line starts only if no text is showing and its TextTime matches the current Timer.
             if (currentWord == string.Empty && AutoText[i].TextTime == Timer)
             {
-                if (j < AutoText[i].Text.Length - 1)
+                if (j < AutoText.Count - 1)
                 {
                     j++;
                 }

@@ -36,8 +36,7 @@ public class TextTypeClick : MonoBehaviour
                 {
                     if (j < Text.Length - 1)
                     {
-                        // The added amount is far below 1, so the int cast keeps j unchanged.
-                        j = (int) (j + 0.00001f * Time.deltaTime);
+                        j++;
                     }
 
                     word = Text[j];

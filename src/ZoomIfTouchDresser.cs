@@ -30,6 +30,7 @@ public class ZoomIfTouchDresser : MonoBehaviour {
 	/// never exits, so it lasts until the object is destroyed.
 	/// </summary>
 	IEnumerator OnMouseDown(){
+	once = false;
 	FirstZoom = Cam.orthographicSize;
 	
 	var Firstpos = Cam.transform.position;
