@@ -543,7 +543,7 @@ public class ZoomIfTouch : MonoBehaviour {
 			yield return new WaitForSeconds(WaitTime);
 			while (Cam.orthographicSize < FirstZoom) {
 				Vector3 FixedCamPos2 = Cam.transform.position;
-				Cam.orthographicSize += ZoomInSpeed * Time.deltaTime;
+				Cam.orthographicSize += ZoomOutSpeed * Time.deltaTime;
 				Cam.transform.position = Vector3.MoveTowards(FixedCamPos2, CurrentCamPos, Time.deltaTime * MoveSpeed);
 				yield return new WaitForSeconds(0.01f);
 			}
