@@ -73,7 +73,7 @@ public class CameraFollow : MonoBehaviour
                         Camera.main.orthographicSize += ZoomSpeed * Time.deltaTime;
 
 
-                    if (Camera.main.orthographicSize > MaxZoom - 0.01f)
+                    if (Camera.main.orthographicSize >= MaxZoom - 0.01f)
                         Camera.main.orthographicSize = MaxZoom;
                 }
         }

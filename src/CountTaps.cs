@@ -38,9 +38,10 @@ public class CountTaps : MonoBehaviour
 		timer=0;
 		again=true;
 
-			// After one second the count is checked again, so an extra tap in that second pushes
-			// Taps past MaxTaps and cancels the teleport.
+			// The timer stops and after one second the count is checked again, so only an extra tap
+			// in that second pushes Taps past MaxTaps and cancels the teleport.
 			if (Taps == MaxTaps){
+			again=false;
 			yield return new WaitForSeconds(1);
 				if (Taps == MaxTaps)
 				StartCoroutine (DoTheTask());		

@@ -36,9 +36,10 @@ public class HiddenItemTap : MonoBehaviour {
 		
 		if (Taps == MaxTaps)
 		{
+		again = false;
 yield return new WaitForSeconds(1);
 		
-		// Rechecked after the wait: a further tap or timeout changes Taps and cancels the task.
+		// Rechecked after the wait (the timer stopped): only a further tap changes Taps and cancels the task.
 		if (Taps == MaxTaps)
 		DoTheTask();
 		}

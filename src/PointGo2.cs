@@ -44,7 +44,7 @@ public class PointGo2 : MonoBehaviour
 		chek = 0;
 		if (!DisableWalking) {
 			(GetComponent(typeof(Animator)) as Animator).SetInteger("CutAnim", cutanim);
-			if (Input.GetMouseButtonDown(0)) {	//Take the tap: what is under it, and where to walk
+			if (Input.GetMouseButtonDown(0) && !OnInventorySlot()) {	//Take the tap: what is under it, and where to walk
 				Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				hit = Physics2D.Raycast(point, Vector2.zero);
 				click = true;
@@ -76,6 +76,13 @@ public class PointGo2 : MonoBehaviour
 		Vector3 scale = transform.localScale;
 		scale.x = Mathf.Abs(scale.x) * (FacingRight ? 1 : -1);
 		transform.localScale = scale;
+	}
+	
+	private bool OnInventorySlot() {	//A tap on a slot Inventory draws is a tap on the GUI, not on the world
+		Inventory inventory = Camera.main.GetComponent(typeof(Inventory)) as Inventory;
+		if (!inventory || !inventory.enabled || !inventory.Showing) return false;
+		float x = 786 - Input.mousePosition.x * 800 / Screen.width, y = (Screen.height - Input.mousePosition.y) * 480 / Screen.height;
+		return y >= 410 && y <= 474 && x >= 0 && x % 78 <= 64 && x <= 78 * inventory.item.Count - 14;	//Slot i: x 722 - 78 i to 786 - 78 i
 	}
 	
 	private void WalkTo(float x) {

@@ -17,8 +17,8 @@ public class StoneDoor : MonoBehaviour
 	public float alpha;					//Here the alpha setting for fadeout
 	private int fadeDir;				//Here we set what to do with fadeout texture: fadeout, or fade in
 	
-	public StoneDoor() { 		//In constructor set once to True
-		this.once = true; 
+	public StoneDoor() { 		//In constructor set once to false, so Start waits for the player
+		this.once = false; 
 		// Alpha moves 0.5 per second, so a full fade from 0 to 1 takes about 2 s.
 		this.fadeSpeed = 0.5f; 
 	}
@@ -26,7 +26,7 @@ public class StoneDoor : MonoBehaviour
 	public IEnumerator Start()
 	{
 		
-		while(!once) { 	//Loop until once ic false
+		while(!once) { 	//Loop until once is true
 			//If goal position is reached
 			if (this.Player.transform.position.x <= this.transform.position.x+12) {
 				

@@ -11,15 +11,15 @@ public class StoneDoor2 : MonoBehaviour
 	
 	private bool once; 			//Set once this script
 	
-	public StoneDoor2() { 		//In constructor set once to True
-		this.once = true; 
+	public StoneDoor2() { 		//In constructor set once to false, so Start waits for the player
+		this.once = false; 
 	} 
 	
 	
 	public IEnumerator Start()
 	{
 		
-		while(!once) { 	//Loop until once ic false
+		while(!once) { 	//Loop until once is true
 			//If goal position is reached
 			if (this.Player.transform.position.x <= this.transform.position.x) {
      	 		(this.Player.GetComponent(typeof(PointGo2)) as PointGo2).MidPoint = new Vector3(this.transform.position.x,this.Player.transform.position.y,0); //Walk center of portal, so set animation on that point
