@@ -17,7 +17,7 @@ public class InventoryTests : Scene
 	static Inventory Inv { get { return Camera.main.GetComponent<Inventory>(); } }
 	static string[] Names { get { return Inv.item.Select(i => i.itemName).ToArray(); } }
 	static float[] Slots { get { return Host.Gui.Where(d => d.Kind == "Button").Select(d => d.X).ToArray(); } }
-	static GameObject Seen(string name, float x)
+	public static GameObject Seen(string name, float x)
 	{
 		GameObject go = Thing(name, x);
 		Host.Add<SpriteRenderer>(go);
