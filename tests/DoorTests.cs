@@ -53,11 +53,11 @@ public class DoorTests : Scene
 		doors.Player = player; doors.OtherDoor = Thing("Other", 9);
 		Host.TapWorld(new Vector3(1, 0, 0));
 		Assert.True(Host.StepUntil(() => player.transform.position.x == 9, 60));
-
-
-		foreach (bool key in new[] { false, true })
+		Assert.Empty(Host.Errors);
+		foreach (bool key in new[] { false, true }) {
 			Enter<ifTouchHomeDoor>((d, p) => { d.Player = p; d.FoundKey = key; d.HomeDoorOpen = other = new GameObject("Open"); other.SetActive(false); });
-		Assert.True(other.active);
+			Assert.Equal(key, other.active);
+		}
 		Assert.Null(GameObject.Find("Door"));
 		Assert.False(Camera.main.GetComponent<Type>().ShowText);
 
