@@ -31,6 +31,8 @@ public class PointGo2 : MonoBehaviour
 	
 	private float speed;		//Walking speed in units a second
 	private float targetX;
+	private bool toRight;		//The walk's direction
+	private float walkedX;		//Where the last step left the player
 	private bool walking;
 	private bool toObject;		//The walk ends at a tapped collider
 	private Collider2D lastTapped;
@@ -48,6 +50,7 @@ public class PointGo2 : MonoBehaviour
 				Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				hit = Physics2D.Raycast(point, Vector2.zero);
 				click = true;
+				typekon = false;
 				if (hit.collider != lastTapped) chek = 1;
 				lastTapped = hit.collider;
 				toObject = hit.collider != null;
@@ -58,11 +61,13 @@ public class PointGo2 : MonoBehaviour
 			toObject = false;
 			WalkTo(MidPoint.x);
 		}
+		if (walking && transform.position.x != walkedX) walking = false;	//A script put the player elsewhere
 		if (walking && cutanim == 0 && (!DisableWalking || GoMidAnimation)) {
 			Vector3 position = transform.position;
-			position.x = Mathf.MoveTowards(position.x, targetX, speed * Time.deltaTime);
+			if (position.x != targetX) position.x += (toRight ? 1 : -1) * speed * Time.deltaTime;
 			transform.position = position;
-			if (position.x == targetX) {	//Arrived
+			walkedX = position.x;
+			if (toRight ? position.x >= targetX : position.x <= targetX) {	//Arrived, at or just past the target
 				walking = false;
 				if (GoMidAnimation) {
 					MidAnimation = true;
@@ -73,9 +78,11 @@ public class PointGo2 : MonoBehaviour
 				}
 			}
 		}
-		Vector3 scale = transform.localScale;
-		scale.x = Mathf.Abs(scale.x) * (FacingRight ? 1 : -1);
-		transform.localScale = scale;
+		if (cutanim == 0) {	//A cut animation poses the player itself
+			Vector3 scale = transform.localScale;
+			scale.x = Mathf.Abs(scale.x) * (FacingRight ? 1 : -1);
+			transform.localScale = scale;
+		}
 	}
 	
 	private bool OnInventorySlot() {	//A tap on a slot Inventory draws is a tap on the GUI, not on the world
@@ -87,8 +94,10 @@ public class PointGo2 : MonoBehaviour
 	
 	private void WalkTo(float x) {
 		targetX = x;
+		toRight = x > transform.position.x;
+		walkedX = transform.position.x;
 		walking = true;
 		MidAnimation = false;
-		if (x != transform.position.x) FacingRight = x > transform.position.x;
+		if (x != transform.position.x) FacingRight = toRight;
 	}
 }

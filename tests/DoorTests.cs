@@ -53,6 +53,8 @@ public class DoorTests : Scene
 		doors.Player = player; doors.OtherDoor = Thing("Other", 9);
 		Host.TapWorld(new Vector3(1, 0, 0));
 		Assert.True(Host.StepUntil(() => player.transform.position.x == 9, 60));
+		Host.StepSeconds(1);
+		Assert.Equal(9, player.transform.position.x);
 		Assert.Empty(Host.Errors);
 		foreach (bool key in new[] { false, true }) {
 			Enter<ifTouchHomeDoor>((d, p) => { d.Player = p; d.FoundKey = key; d.HomeDoorOpen = other = new GameObject("Open"); other.SetActive(false); });
@@ -126,7 +128,7 @@ public class DoorTests : Scene
 			if (first) { StoneDoor s = Host.Add<StoneDoor>(door); s.Player = player; s.Dust = dust; }
 			else { StoneDoor2 s = Host.Add<StoneDoor2>(door); s.Player = player; s.Dust = dust; }
 			Host.StepSeconds(1);
-			Assert.Equal(door.transform.position.x, player.transform.position.x);
+			Assert.Equal(door.transform.position.x, player.transform.position.x, 1);
 			Assert.True(player.GetComponent<PointGo2>().DisableWalking);
 			Assert.True(player.GetComponent<PointGo2>().MidAnimation);
 			if (first) door.SendMessage("Do", null);

@@ -23,7 +23,7 @@ public class FollowTests : Scene
 		follow.Height = 0.5f;
 		Host.TapWorld(new Vector3(2, 1.2f, 0));
 		Host.StepSeconds(20);
-		Assert.Equal(2, player.transform.position.x);
+		Assert.Equal(2, player.transform.position.x, 1);
 		Assert.Equal(2, Camera.main.transform.position.x, 1);
 		Assert.Equal(0.5, Camera.main.transform.position.y, 1);
 		Assert.Equal(1.75f, Camera.main.orthographicSize);
@@ -39,7 +39,7 @@ public class FollowTests : Scene
 
 		follow.Distance = 0.1f;   // the target at 60% of the screen width
 		Host.StepSeconds(20);
-		Assert.Equal(2 - 0.2f * 1.75f * 800 / 480, Camera.main.transform.position.x, 1);
+		Assert.Equal(player.transform.position.x - 0.2f * 1.75f * 800 / 480, Camera.main.transform.position.x, 0.05);
 		Assert.Empty(Host.Errors);
 	}
 

@@ -221,12 +221,10 @@ public class PuzzleTests : Scene
 		GameObject fuse = Off("Fuse");
 		LampOk ok = Host.Add<LampOk>(fuse);
 		ok.Keyy = key.gameObject; ok.Obj1ToActive = Off("Spark"); ok.ObjDeactive1 = new GameObject("Wire");
-		// The player stops at the key's x; it turns only for one who stands just past it.
+		// The key turns only for a player who stops just past it.
 		for (int use = 0; use < 2; use++) {
-			Go(3, 1.6f);
-			player.transform.position = new Vector3(3.2f, 0, 0);
-			Host.StepSeconds(0.2f);
-			Assert.NotNull(GameObject.Find("AudioObject tvonoff"));
+			Host.TapWorld(new Vector3(3, 0, 0));
+			Assert.True(Host.StepUntil(() => GameObject.Find("AudioObject tvonoff"), 120));
 			Assert.Equal(use == 1, key.wait && On(key.Darkness) && !On(key.LampLight));
 			fuse.SetActive(true);
 			Go(0, 1);
@@ -237,13 +235,13 @@ public class PuzzleTests : Scene
 		IfTouchCouch couch = Host.Add<IfTouchCouch>(Thing("Couch", -2));
 		couch.Player = player; couch.LCD = key.gameObject; couch.MainCamera = Camera.main.gameObject; couch.Cam2 = Cam("CouchCam");
 		Inventory inventory = couch.MainCamera.GetComponent<Inventory>();
-		inventory.item.Add(new itemClass { itemName = "GlassJuice" });
-		inventory.NeedName = "GlassJuice";
+		inventory.item.Add(new itemClass { itemName = "GlassJuice", itemDesc = "آب میوه" });
+		Host.Tap(754, 38);	// selects the glass's slot
 		Host.TapWorld(new Vector3(-2, 0, 0));
-		// The glass stays selected while the player walks to the couch.
-		Assert.True(Host.StepUntil(() => { inventory.selected = true; return couch.Cam2.active; }, 200));
+		Assert.True(Host.StepUntil(() => couch.Cam2.active, 200));
 		Assert.Equal(2, walker.cutanim);
-		Host.Step();
+		Host.StepSeconds(1);
+		Assert.InRange(player.transform.position.x, -1, -0.8f);
 		Assert.Empty(inventory.item);
 		Assert.False(couch.MainCamera.GetComponent<Camera>().enabled || couch.MainCamera.GetComponent<Type>().ShowText);
 		Assert.Empty(Host.Errors);
