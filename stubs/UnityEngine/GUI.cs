@@ -71,7 +71,7 @@ namespace UnityEngine
 		static GUISkin current = defaultSkin;
 		static Color tint = Color.white;
 		static int order;
-		static string nextName, focused = string.Empty;
+		static string focused = string.Empty;
 
 		public static Color color { get { return tint; } set { tint = value; } }
 		public static int depth { get { return order; } set { order = value; } }
@@ -91,9 +91,8 @@ namespace UnityEngine
 			Host.Drawn d = new Host.Drawn {
 				Kind = kind, Text = text, Style = style == null ? string.Empty : style.name, Texture = image,
 				X = offsetX + r.x * scaleX, Y = offsetY + r.y * scaleY, Width = r.width * scaleX, Height = r.height * scaleY,
-				Color = tint, Depth = order, Control = nextName
+				Color = tint, Depth = order
 			};
-			nextName = null;
 			drawn.Add(d);
 			return d;
 		}
@@ -129,7 +128,7 @@ namespace UnityEngine
 		}
 
 		public static void DragWindow(Rect position) { }
-		public static void SetNextControlName(string name) { nextName = name; }
+		public static void SetNextControlName(string name) { }
 		public static void FocusControl(string name) { focused = name; }
 		public static string GetNameOfFocusedControl() { return focused; }
 	}

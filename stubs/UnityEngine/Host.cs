@@ -12,7 +12,7 @@ namespace UnityEngine
 		// One thing the GUI drew this frame: its rect is on the screen, with y running down.
 		public class Drawn
 		{
-			public string Kind, Text, Style, Control;
+			public string Kind, Text, Style;
 			public Texture Texture;
 			public float X, Y, Width, Height;
 			public Color Color;
