@@ -179,6 +179,7 @@ public class SoundTests : Scene
 			Assert.Equal(first, GameObject.FindGameObjectsWithTag("music").Single());
 			Assert.True(radio && candle);
 		}
+		Host.StepSeconds(1);	// at this game time a float clock would keep them one frame more
 		Application.LoadLevel("End");
 		Host.Step(2);
 		Assert.False(radio || candle);

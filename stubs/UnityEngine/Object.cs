@@ -27,7 +27,7 @@ namespace UnityEngine
 		public override string ToString() { return name; }
 
 		public static void Destroy(Object obj) { Destroy(obj, 0); }
-		public static void Destroy(Object obj, float t) { if (obj) Engine.destroyQueue.Add((obj, Time.time + t)); }
+		public static void Destroy(Object obj, float t) { if (obj) Engine.destroyQueue.Add((obj, Time.now + t)); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{
