@@ -17,7 +17,7 @@ public class allobjectsClass
 public class PointGo2 : MonoBehaviour
 {						//Call this script on the Player: a tap walks the player to the tapped object or point
 	public static RaycastHit2D hit;	//The last tap taken; its collider is null when the tap hit nothing
-	public static bool typekon;	//Set when the player reaches a tapped object, so Type types its description
+	public static bool typekon;	//Set when the player reaches a tapped object with a description (Objects or ObjectSimple), so Type types it
 	
 	public bool click;		//True only in the frame of a tap taken here
 	public int chek;		//1 in the frame of a tap on another collider than the last tap's
@@ -46,7 +46,7 @@ public class PointGo2 : MonoBehaviour
 		chek = 0;
 		if (!DisableWalking) {
 			(GetComponent(typeof(Animator)) as Animator).SetInteger("CutAnim", cutanim);
-			if (Input.GetMouseButtonDown(0) && !OnInventorySlot()) {	//Take the tap: what is under it, and where to walk
+			if (Input.GetMouseButtonDown(0) && Time.timeScale != 0 && !OnInventorySlot()) {	//Take the tap, unless paused: what is under it, and where to walk
 				Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				hit = Physics2D.Raycast(point, Vector2.zero);
 				click = true;
@@ -57,7 +57,7 @@ public class PointGo2 : MonoBehaviour
 				WalkTo(toObject ? hit.collider.transform.position.x : point.x);
 			}
 		}
-		if (GoMidAnimation && !walking) {	//A script asks for the walk to MidPoint
+		if (GoMidAnimation && (!walking || targetX != MidPoint.x)) {	//A script asks for the walk to MidPoint, whatever walk is under way
 			toObject = false;
 			WalkTo(MidPoint.x);
 		}
@@ -74,7 +74,7 @@ public class PointGo2 : MonoBehaviour
 					GoMidAnimation = false;
 				} else if (toObject) {
 					MidAnimation = true;
-					typekon = true;
+					typekon = hit.collider.GetComponent(typeof(Objects)) || hit.collider.GetComponent(typeof(ObjectSimple));
 				}
 			}
 		}

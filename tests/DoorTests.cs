@@ -104,6 +104,8 @@ public class DoorTests : Scene
 		Host.StepSeconds(1.1f);
 		Assert.Equal(0, player.GetComponent<PointGo2>().cutanim);
 		Assert.Equal(0.8f, Time.timeScale);
+		Host.StepSeconds(1.5f);
+		Assert.False(count);	// the well, reached with no description, is gone, and Type is not left to throw
 
 		count = Host.Add<CountTaps>(Thing("Well", cam.transform.position.x + 1, cam.transform.position.y));
 		count.MaxTaps = 1; count.Player = player; count.MainCamera = cam;
@@ -119,15 +121,15 @@ public class DoorTests : Scene
 	public void StoneDoorsWalkThePlayerToTheirMiddleFadeAndLoadTheNextLevel()
 	{
 		foreach (bool first in new[] { true, false }) {
-			GameObject player = Level(0);
-			GameObject door = Thing("Stone", first ? -1 : 0.5f);
+			GameObject player = Level(first ? 0 : 2);
+			GameObject door = Thing("Stone", first ? -1 : 1);
 			Host.Add<FadeOutAudio>(door).FadeSpeed = 100;
 			door.GetComponent<FadeOutAudio>().enabled = false;
 			GameObject dust = new GameObject("Dust");
 			ParticleEmitter emitter = Host.Add<ParticleEmitter>(dust);
 			if (first) { StoneDoor s = Host.Add<StoneDoor>(door); s.Player = player; s.Dust = dust; }
-			else { StoneDoor2 s = Host.Add<StoneDoor2>(door); s.Player = player; s.Dust = dust; }
-			Host.StepSeconds(1);
+			else { StoneDoor2 s = Host.Add<StoneDoor2>(door); s.Player = player; s.Dust = dust; Host.TapWorld(new Vector3(0.3f, 0, 0)); }	// a walk past the door
+			Host.StepSeconds(1.5f);
 			Assert.Equal(door.transform.position.x, player.transform.position.x, 1);
 			Assert.True(player.GetComponent<PointGo2>().DisableWalking);
 			Assert.True(player.GetComponent<PointGo2>().MidAnimation);

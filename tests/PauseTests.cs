@@ -36,6 +36,8 @@ public class PauseTests : MenuScene
 		Assert.False(menu.isPaused);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Empty(Buttons());
+		Host.StepSeconds(1);
+		Assert.Equal(0, GameObject.Find("Player").transform.position.x);	// the taps on the menu were no walk
 		Assert.Empty(Host.Errors);
 	}
 

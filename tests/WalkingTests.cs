@@ -8,7 +8,7 @@ public class WalkingTests : Scene
 	{
 		MainCamera();
 		GameObject player = Player(0);
-		GameObject box = Thing("Box", 4, 0);
+		Host.Add<ObjectSimple>(Thing("Box", 4, 0));
 		PointGo2 walker = player.GetComponent<PointGo2>();
 
 		Host.TapWorld(new Vector3(4, 0, 0));
