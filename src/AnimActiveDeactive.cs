@@ -39,7 +39,7 @@ public class AnimActiveDeactive : MonoBehaviour
 		
 		for(i=0; i < ObjectsToActivate.Count; i++)
 		{
-			// Null objects are skipped here, but the deactivate loop below does no such check.
+			// Null objects are skipped here and in the deactivate loop below.
 			if(Timer >= ObjectsToActivate[i].TimeToActive && ObjectsToActivate[i].ObjToActive)
 				ObjectsToActivate[i].ObjToActive.active = true;
 		}
@@ -47,7 +47,7 @@ public class AnimActiveDeactive : MonoBehaviour
 		
 		for(i=0; i < ObjectsToDeactivate.Count; i++)
 		{
-			if(Timer >= ObjectsToDeactivate[i].TimeToDeactive)
+			if(Timer >= ObjectsToDeactivate[i].TimeToDeactive && ObjectsToDeactivate[i].ObjToDeactive)
 				ObjectsToDeactivate[i].ObjToDeactive.active = false;
 		}
 		

@@ -41,13 +41,13 @@ public class CutSceneAudio : MonoBehaviour //把这个代码attach在你想要�
 			{ //若开始时间==计时器时间...
 				once = false; //只执行一次
 				AudioController.Play(Cinematic[i].SoundName, Cinematic[i].SoundVolume, 0, 0);	//一行执行以下命令
-				// One shared once flag blocks every other start or stop for 1 s after any one
-				// fires.
+				// One shared once flag blocks every other start or stop for the rest of the
+				// half-second tick after any one fires.
 				StartCoroutine(Timerstart());
 			}
 			if(Cinematic[i].EndTime == Timer && once == true)
 			{ //若结束时间==计时器时间...
-			// Only a stop clears once, as Timerend re-arms it 1 s later.
+			// Only a stop clears once, as Timerend re-arms it once the tick is over.
 			if(Cinematic[i].Stop == true) //如果Stop==真
 			{
 				once = false; //只执行一次
@@ -60,13 +60,13 @@ public class CutSceneAudio : MonoBehaviour //把这个代码attach在你想要�
 
 	public IEnumerator Timerstart()
 	{
-		yield return new WaitForSeconds(1);
+		yield return new WaitForSeconds(0.5f);
 		once = true;
 	}
 
 	public IEnumerator Timerend()
 	{
-		yield return new WaitForSeconds(1);
+		yield return new WaitForSeconds(0.5f);
 		once = true;
 	}
 }

@@ -62,9 +62,10 @@ public class DisableAllSound : MonoBehaviour
 			ButtonUp -= 3;
 			// Waits out the whole confirmation clip before loading the scene.
 			yield return new WaitForSeconds(SoundSource.clip.length);
-			// AudioListener.volume is normally 0 to 1; here it is set to 100.
-			AudioListener.volume = 100f;
+			// AudioListener.volume runs from 0 to 1; the sound goes on at full volume.
+			AudioListener.volume = 1f;
 			Application.LoadLevel("01.Present");
+			yield break;
 		}
 		if (GUI.Button(new Rect(ButtonLeft, ButtonUp2, ButtonWidth, ButtonHeight), PersianFix.Persian.Fix("خاموش", 99)))
 		{

@@ -83,6 +83,7 @@ public class ExtraMenu : MonoBehaviour
             // clip is null here.
             yield return new WaitForSeconds(SoundSource.clip.length);
             Application.LoadLevel("05.Help");
+            yield break;
         }
 
         if (GUI.Button(new Rect(FaseleLeft, FaseleDokme2 + FaseleUp, TulDokme, ErtefaDokme), Persian.Fix(Dokme2, 99), string.Empty))
@@ -98,6 +99,7 @@ public class ExtraMenu : MonoBehaviour
             FaseleDokme2 -= 3;
             yield return new WaitForSeconds(SoundSource.clip.length);
             Application.LoadLevel("06.Credit");
+            yield break;
         }
 
         if (GUI.Button(new Rect(FaseleLeft, FaseleDokme3 + FaseleUp, TulDokme, ErtefaDokme), Persian.Fix(Dokme3, 99), string.Empty))
@@ -113,6 +115,7 @@ public class ExtraMenu : MonoBehaviour
             FaseleDokme3 -= 3;
             yield return new WaitForSeconds(SoundSource.clip.length);
             Application.LoadLevel("07.About");
+            yield break;
         }
 
         if (GUI.Button(new Rect(FaseleLeft, FaseleDokme4 + FaseleUp, TulDokme, ErtefaDokme), Persian.Fix(Dokme4, 99), string.Empty))

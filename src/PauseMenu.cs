@@ -41,6 +41,7 @@ public class PauseMenu : MonoBehaviour
 			// menu stays usable.
 			Time.timeScale = 0;
 			isPaused = true;
+			clicked = false;	// a Return from before the pause picks nothing
 		}
 		else if( Input.GetKeyDown( KeyCode.Escape ) && isPaused == true)
 		{

@@ -8,14 +8,14 @@ public class PlayMovie : MonoBehaviour {
 
 	// Use this for initialization
 	public virtual IEnumerator Start () {
-		// Volume is compared with exactly 100, so the movie plays only at that value; any other
-		// value skips straight to the next level.
-		if(AudioListener.volume == 100){
+		// The movie plays while the sound is on; with the volume at 0 (sound off) it is skipped
+		// straight to the next level.
+		if(AudioListener.volume > 0){
 			Handheld.PlayFullScreenMovie (MovieName, Color.black, FullScreenMovieControlMode.Hidden);
         	yield return new WaitForSeconds(0.5f);
         	Application.LoadLevel (LevelToGo);
 			}
-		if(AudioListener.volume != 100)
+		if(AudioListener.volume <= 0)
 			Application.LoadLevel (LevelToGo);
 	}
 	

@@ -6,18 +6,20 @@ public class ShakyMove : MonoBehaviour
 	public float ShakyAmount=1;
 	public float speed=0.5f;
 	private float FirstPos;
+	private bool recorded;
      
     /// <summary>
-    /// Starts a shake on each enable, and Start adds another, so the first activation runs two
-    /// loops.
+    /// Starts a shake on each enable, and Start starts another; each replaces the loop before it.
     /// </summary>
     void OnEnable()
 	{
+		StopAllCoroutines();
 		StartCoroutine(Shake());
 	}
 	 
 	void Start()
     {
+	StopAllCoroutines();
 	StartCoroutine(Shake());
 	}
 	
@@ -25,8 +27,10 @@ public class ShakyMove : MonoBehaviour
 	IEnumerator Shake()
 	{
 	
-		// Jitters y within ShakyAmount of the height recorded when the loop began.
+		// Jitters y within ShakyAmount of the height recorded before the first shake.
+		if (!recorded)
 		FirstPos = transform.position.y;
+		recorded = true;
 		while(true){
 		Vector3 pos = transform.position;
 		pos.y = Random.Range(FirstPos-ShakyAmount ,FirstPos+ShakyAmount);

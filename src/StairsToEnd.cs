@@ -23,10 +23,10 @@ public class StairsToEnd : MonoBehaviour
 		bool isTrue = true;
 		
 		// Only the last item in the inventory list is compared, so the key has to be the most
-		// recently added item.
+		// recently added item; an empty inventory holds no key.
 		while(once == isTrue) { 	//Loop until once ic false
 			//If player goed to exit and have axaly key 
-			if(this.Player.transform.position.x < this.transform.position.x && (Camera.main.GetComponent(typeof(Inventory)) as Inventory).item[(Camera.main.GetComponent(typeof(Inventory)) as Inventory).item.Count-1].itemName == "FatherKeyy") {
+			if(this.Player.transform.position.x < this.transform.position.x && (Camera.main.GetComponent(typeof(Inventory)) as Inventory).item.Count > 0 && (Camera.main.GetComponent(typeof(Inventory)) as Inventory).item[(Camera.main.GetComponent(typeof(Inventory)) as Inventory).item.Count-1].itemName == "FatherKeyy") {
 				(Camera.main.GetComponent(typeof(Type)) as Type).ShowText = false; //dissaper legend dialog (if still arround)
 				CinemaBye.SetActive(true); //Activate cinema dialog
 				once = false;
@@ -37,7 +37,7 @@ public class StairsToEnd : MonoBehaviour
 		
 		while(!once) { 	//Loop until once ic true
 			//If player went further, and still have a key
-			if(this.Player.transform.position.x < this.transform.position.x-22 && (Camera.main.GetComponent(typeof(Inventory)) as Inventory).item[(Camera.main.GetComponent(typeof(Inventory)) as Inventory).item.Count-1].itemName == "FatherKeyy") {
+			if(this.Player.transform.position.x < this.transform.position.x-22 && (Camera.main.GetComponent(typeof(Inventory)) as Inventory).item.Count > 0 && (Camera.main.GetComponent(typeof(Inventory)) as Inventory).item[(Camera.main.GetComponent(typeof(Inventory)) as Inventory).item.Count-1].itemName == "FatherKeyy") {
 				(Camera.main.GetComponent(typeof(Type)) as Type).ShowText = false; //disable the dialog text
 				(this.GetComponent(typeof(FadeOutGoLevel)) as FadeOutGoLevel).enabled = true; //Call mext leve script and start it animMode
 				once = true; 

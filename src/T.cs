@@ -97,6 +97,7 @@ public class touchMenu : MonoBehaviour {
 					goFade = true;
 					dokme = 2;
 				}
+				yield break;
 			}
 		} else {
 			GUI.Button(new Rect(FaseleLeft, FaseleDokme1 + FaseleUp, TulDokme, ErtefaDokme), PersianFix.Persian.Fix("ادامه بازی", 99), disable);
@@ -117,6 +118,7 @@ public class touchMenu : MonoBehaviour {
 			yield return new WaitForSeconds(1);
 			goFade = true;
 			dokme = 2;
+			yield break;
 		}
 		if (GUI.Button(new Rect(FaseleLeft, FaseleDokme3 + FaseleUp, TulDokme, ErtefaDokme), PersianFix.Persian.Fix(Dokme3, 99), menustyle) && once == a) {
 			if (!SoundSource.isPlaying) {
@@ -132,6 +134,7 @@ public class touchMenu : MonoBehaviour {
 			yield return new WaitForSeconds(SoundSource.clip.length);
 			goFade = true;
 			dokme = 3;
+			yield break;
 		}
 		if (GUI.Button(new Rect(FaseleLeft, FaseleDokme4 + FaseleUp, TulDokme, ErtefaDokme), Dokme4, menustyle)) {
 			ExitDisable = true;

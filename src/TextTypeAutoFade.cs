@@ -43,8 +43,9 @@ public class TextTypeAutoFade : MonoBehaviour
         for (i = 0; i < AutoText.Count; i++)
         {
             textAlpha += 0.1f * Time.deltaTime;
-            // A line starts only if no text is showing and its TextTime matches the current Timer.
-            if (currentWord == string.Empty && AutoText[i].TextTime == Timer)
+            // A line starts only if no text is showing, its TextTime matches the current Timer and no
+            // line has started for this entry yet.
+            if (currentWord == string.Empty && AutoText[i].TextTime == Timer && j < i)
             {
                 if (j < AutoText.Count - 1)
                 {

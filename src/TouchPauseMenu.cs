@@ -75,6 +75,7 @@ public class TouchPauseMenu : MonoBehaviour
             }
 
             yield return new WaitForSeconds(0.1f);
+            yield break;
         }
 
         if (GUI.Button(new Rect(FaseleLeft, FaseleDokme2 + FaseleUp, TulDokme, ErtefaDokme), Persian.Fix(Dokme2, 99),
@@ -87,6 +88,7 @@ public class TouchPauseMenu : MonoBehaviour
             }
 
             yield return new WaitForSeconds(0.1f);
+            yield break;
         }
 
         if (GUI.Button(new Rect(FaseleLeft, FaseleDokme3 + FaseleUp, TulDokme, ErtefaDokme), Persian.Fix(Dokme3, 99),
@@ -99,6 +101,7 @@ public class TouchPauseMenu : MonoBehaviour
             }
 
             yield return new WaitForSeconds(0.1f);
+            yield break;
         }
 
         // Both fourth buttons share one rect, so Dokme41 and Dokme42 are drawn on top of each
@@ -113,6 +116,7 @@ public class TouchPauseMenu : MonoBehaviour
             }
 
             yield return new WaitForSeconds(SoundSource.clip.length);
+            yield break;
         }
 
         if (GUI.Button(new Rect(FaseleLeft, FaseleDokme4 + FaseleUp, TulDokme, ErtefaDokme), Persian.Fix(Dokme42, 99),

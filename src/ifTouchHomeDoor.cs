@@ -18,9 +18,8 @@ public class ifTouchHomeDoor : MonoBehaviour {
 		{
 			while (true)
 			{
-				// Signed distance, not absolute: any hero position left of the door, or up to 0.5
-				// units right, counts as close.
-				if(Player.transform.position.x-transform.position.x >= 0.5f)
+				// The hero counts as close within 0.5 units of the door, on either side.
+				if(Mathf.Abs(Player.transform.position.x-transform.position.x) >= 0.5f)
 				{
 				}
 				else

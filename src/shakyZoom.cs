@@ -13,19 +13,23 @@ public class shakyZoom : MonoBehaviour
 	
 	public void OnEnable () 
 	{
-		// On first activation OnEnable and Start each start a Shake loop.
+		// On first activation OnEnable and Start each start a Shake loop, which replaces the one
+		// before it.
+		StopAllCoroutines ();
 		StartCoroutine (Shake());
 	}
 
 	public void Start () 
 	{
+		StopAllCoroutines ();
 		StartCoroutine (Shake());
 	}
 
 	public IEnumerator Shake()
 	{
 
-		// The base size is read whenever Shake starts.
+		// The base size is read once, before the first shake.
+		if (FirstZoom == 0)
 		FirstZoom = (GetComponent(typeof(Camera)) as Camera).orthographicSize;
 
 		while (true){

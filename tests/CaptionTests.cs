@@ -80,6 +80,12 @@ public class CaptionTests : Scene
 		Assert.NotNull(Drawn("Z"));
 		Host.StepSeconds(1);
 		Assert.False(auto);
+		auto = Host.Add<TextTypeAutoFade>(new GameObject("Auto"));
+		auto.CleanTime = 0.1f; auto.TextStyle = Style();
+		auto.AutoText.Add(new texttClass2 { TextTime = 1, Text = "A" });
+		auto.AutoText.Add(new texttClass2 { TextTime = 9, Text = "B" });
+		Host.StepSeconds(0.9f);
+		Assert.Null(Drawn("B"));	// a line cleared within its tick starts no other
 
 		TextTypeClick click = Host.Add<TextTypeClick>(new GameObject("Click"));
 		click.Text = new[] { "One", "Two" };

@@ -56,9 +56,9 @@ public class DoorTests : Scene
 		Host.StepSeconds(1);
 		Assert.Equal(9, player.transform.position.x);
 		Assert.Empty(Host.Errors);
-		foreach (bool key in new[] { false, true }) {
-			Enter<ifTouchHomeDoor>((d, p) => { d.Player = p; d.FoundKey = key; d.HomeDoorOpen = other = new GameObject("Open"); other.SetActive(false); });
-			Assert.Equal(key, other.active);
+		foreach ((bool key, bool walk) in new[] { (false, true), (true, false), (true, true) }) {
+			Enter<ifTouchHomeDoor>((d, p) => { d.Player = p; d.FoundKey = key; p.GetComponent<PointGo2>().DisableWalking = !walk; d.HomeDoorOpen = other = new GameObject("Open"); other.SetActive(false); });
+			Assert.Equal(key && walk, other.active);	// the key opens it once the player is there
 		}
 		Assert.Null(GameObject.Find("Door"));
 		Assert.False(Camera.main.GetComponent<Type>().ShowText);

@@ -187,7 +187,7 @@ public class InventoryTests : Scene
 	{
 		GameObject player = Level(0);
 		PlayerFoot foot = Host.Add<PlayerFoot>(player);
-		Inv.item.Add(new itemClass { itemName = "brush" });
+		foot.Run = true;	// a run with an empty inventory
 		GameObject hole = Thing("Hole", 1);
 		Host.Box(hole, 0.4f, 1, true);
 		Host.Add<ObjectSimple>(hole).enabled = false;
@@ -198,7 +198,7 @@ public class InventoryTests : Scene
 		Host.TapWorld(new Vector3(1, 1.2f, 0));
 		Host.StepSeconds(1.1f);
 		Assert.True(hole.GetComponent<ObjectSimple>().enabled);
-		foot.Run = true;
+		Inv.item.Add(new itemClass { itemName = "brush" });
 		Host.TapWorld(new Vector3(-1, 1.2f, 0));
 		Host.StepSeconds(1.1f);
 		Host.TapWorld(new Vector3(1, 1.2f, 0));
@@ -212,6 +212,7 @@ public class InventoryTests : Scene
 		Host.Add<FadeOutGoLevel>(stairs).enabled = false;
 		StairsToEnd end = Host.Add<StairsToEnd>(stairs);
 		end.Player = player; end.CinemaBye = bye;
+		Inv.item.Clear();
 		Host.StepSeconds(2);
 		Assert.False(bye.active);
 		Inv.item.Add(new itemClass { itemName = "FatherKeyy" });

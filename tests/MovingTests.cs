@@ -131,13 +131,17 @@ public class MovingTests : Scene
 		ObjectPositionSetter setter = Host.Add<ObjectPositionSetter>(picture);
 		setter.Obj = picture; setter.xx = 7; setter.yy = 8;
 		picture.SetActive(true);
-		Host.Step(60);
+		float far = 0, zoomFar = 0;	// each shakes around where it began, however often it is enabled
+		for (int i = 0; i < 30; i++) {
+			lamp.enabled = zoom.enabled = false; lamp.enabled = zoom.enabled = true; Host.Step(2);
+			far = System.Math.Max(far, Mathf.Abs(Y(lamp))); zoomFar = System.Math.Max(zoomFar, Mathf.Abs(picture.camera.orthographicSize - 5));
+		}
 		Assert.Equal("3.00 2.50 1.00 -1.00", At(X(cam.transform), Y(cam.transform), X(bird), Y(bird)));
 		Assert.Equal("3.00 2.00 0.60 0.50", At(X(shadow), Y(shadow), X(car), X(scroll)));
 		Assert.Equal(4, Camera.main.orthographicSize, 3);
 		Assert.Equal(355, scroll.transform.eulerAngles.z, 1);
-		Assert.InRange(Mathf.Abs(Y(lamp)), 1e-6f, 2);
-		Assert.InRange(picture.camera.orthographicSize, 4, 6);
+		Assert.InRange(far, 1e-6f, 1);
+		Assert.InRange(zoomFar, 1e-6f, 0.5f);
 		Assert.NotEqual(5, picture.camera.orthographicSize);
 		Assert.Equal("7.00 8.00", At(X(picture.transform), Y(picture.transform)));
 		picture.transform.position = Vector3.zero;

@@ -88,6 +88,12 @@ public class PauseTests : MenuScene
 		Press(KeyCode.W);
 		Press(KeyCode.Return);
 		Assert.Equal("03.MainMenu", Loaded());
+		menu = Built<PauseMenu>(m => { });
+		Press(KeyCode.W);
+		Press(KeyCode.Return);	// in play, before the pause
+		Press(KeyCode.Escape);
+		Host.Step(2);
+		Assert.True(menu && menu.isPaused);
 		Assert.Empty(Host.Errors);
 	}
 

@@ -14,7 +14,7 @@ public class SoundChoiceTests : MenuScene
 	}
 
 	[Fact]
-	public void SoundOnClicksThenTurnsTheVolumeTo100AndTheIntroPlaysItsMovieBeforeTheMenu()
+	public void SoundOnClicksThenTurnsTheVolumeFullAndTheIntroPlaysItsMovieBeforeTheMenu()
 	{
 		AudioSource click = Choice("02.MenuSound").GetComponent<AudioSource>();
 		TapGui(400, 230);
@@ -23,7 +23,7 @@ public class SoundChoiceTests : MenuScene
 		Host.StepSeconds(0.4f);
 		Assert.Equal((1f, ""), (AudioListener.volume, Loaded()));
 		Assert.True(Host.StepUntil(() => Loaded() == "01.Present", 30));
-		Assert.Equal(100, AudioListener.volume);
+		Assert.Equal(1, AudioListener.volume);
 		Host.Step();
 		Assert.Equal(new[] { "intro.mp4" }, Host.Movies);
 		Host.StepSeconds(0.4f);

@@ -63,11 +63,13 @@ namespace UnityEngine
 			}
 			Each("LateUpdate");
 			GUI.drawn.Clear();
+			GUI.inside = true;
 			foreach (MonoBehaviour mb in Behaviours(true)) {
 				if (!mb.started || Find(mb.GetType(), "OnGUI", 0) == null) continue;
 				GUI.ResetState();
 				Call(mb, "OnGUI");
 			}
+			GUI.inside = false;
 			EndFrame();
 		}
 

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (not Unity's code): the immediate-mode GUI. Nothing is drawn; each
 // Label, Button, Box, DrawTexture and Window is recorded with its text, its rect on the screen
-// (after GUI.matrix), its colour, depth and style, for the host to read after the frame.
+// (after GUI.matrix), its colour, depth and style, for the host to read after the frame. As in
+// Unity, these calls throw outside OnGUI.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -72,6 +73,7 @@ namespace UnityEngine
 		static Color tint = Color.white;
 		static int order;
 		static string focused = string.Empty;
+		internal static bool inside;
 
 		public static Color color { get { return tint; } set { tint = value; } }
 		public static int depth { get { return order; } set { order = value; } }
@@ -88,6 +90,7 @@ namespace UnityEngine
 
 		static Host.Drawn Record(string kind, Rect r, string text, GUIStyle style, Texture image)
 		{
+			if (!inside) throw new System.ArgumentException("You can only call GUI functions from inside OnGUI.");
 			Host.Drawn d = new Host.Drawn {
 				Kind = kind, Text = text, Style = style == null ? string.Empty : style.name, Texture = image,
 				X = offsetX + r.x * scaleX, Y = offsetY + r.y * scaleY, Width = r.width * scaleX, Height = r.height * scaleY,
