@@ -19,13 +19,14 @@ public class BtnFunction : MonoBehaviour {
 		Time.timeScale = 1;
 		if (once == false)
 		{
+			// The flag is set before waiting, so repeated presses during the delay do nothing.
+			once = true;
 			if (AudioName != string.Empty)
 			{
 		AudioController.Play(AudioName,1,0,0);
 			}
 			yield return new WaitForSeconds(3);
 			Application.LoadLevel(Application.loadedLevelName);
-			once = true;
 		}
 	}
 	

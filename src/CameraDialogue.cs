@@ -31,8 +31,8 @@ public void Update () {
 
 // Only the first entry is read; an empty list throws here.
 speed = CinematicD[0].MoveSpeed;
-// MoveTowards from a fixed start by speed, so the result is the same every frame.
-transform.position = Vector3.MoveTowards(new Vector3(0, 0, -2.0f),new Vector3(2, 2, -2),speed);
+// Moves on from where the camera stands by speed each frame.
+transform.position = Vector3.MoveTowards(transform.position,new Vector3(2, 2, -2),speed);
 
 }
 }

@@ -70,12 +70,14 @@ public class CameraLilyCard : MonoBehaviour
     public void Update()
     {
     
-	// Escape skips to the closing fade only when CanPassScene is set.
-	if (Input.GetKeyDown(KeyCode.Escape) && CanPassScene)
+	// Escape skips to the closing fade only when CanPassScene is set and the card scene is on.
+	if (Input.GetKeyDown(KeyCode.Escape) && CanPassScene && !TelradorFlower)
         	StartCoroutine(fadeOut());
     }
     
 	public void OnGUI(){
+	// Nothing covers the level until the card scene starts.
+	if (TelradorFlower) return;
 	// At fadeSpeed 1 alpha moves one unit per second, so a full fade takes about 1 s.
 	alpha += fadeDir * fadeSpeed * Time.deltaTime;	
 	alpha = Mathf.Clamp01(alpha);	

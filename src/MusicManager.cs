@@ -23,18 +23,18 @@ public class MusicManager : MonoBehaviour {
 	 void  Awake (){
       
 		if ( DeleteBul == true)
-      			Destroy (objectt);
+      			Destroy (objectt.gameObject);
 		
 	    if( Application.loadedLevelName != DestroyLevel && Application.loadedLevelName != DestroyLevel2)
 		DontDestroyOnLoad(objectt);
 		
 		SoundSource = gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
 		// AudioSource volume is clamped to 0–1.
-		SoundSource.audio.volume = MizaneSeda;
+		SoundSource.volume = MizaneSeda;
 		SoundSource.loop = true;
 		
 		SoundSource2 = gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
-		SoundSource2.audio.volume = MizaneSeda;
+		SoundSource2.volume = MizaneSeda;
 		SoundSource2.loop = true;
 	}
 	

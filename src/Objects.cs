@@ -57,7 +57,7 @@ public class Objects : MonoBehaviour
 	public void Update () {
 		Boolean alu = true;
 		// Every Objects instance runs this against the same shared hit, so the object the hit
-		// names is handled once per instance per frame.
+		// names is handled once per instance per frame; a pickup only by the tapped object's own.
 		if (PointGo2.hit.collider) {
 			GameObject a = GameObject.Find(PointGo2.hit.collider.name);
 			Objects[]b=null;
@@ -67,7 +67,7 @@ public class Objects : MonoBehaviour
 			// listed one decides.
 			if(null!=b) foreach(Objects z in b) g=z;
 			if (a && (Objects)a.GetComponent(typeof(Objects)) && ((Objects)a.GetComponent(typeof(Objects))).yekbar == alu && g) {
-				if (g.Pickable == alu) {
+				if (g.Pickable == alu && a == gameObject) {
 					if(Camera.main) ((Inventory)Camera.main.GetComponent(typeof(Inventory))).selected = false;
 					// An item count of 10 stops pickup, so the inventory never goes past ten this
 					// way.

@@ -393,8 +393,10 @@ public class Type : MonoBehaviour {
 						string[] b = new string[] {"دچار فراموشی شدم ولی هنوز عقلم رو از دست ندادم!", "استفاده از این وسیله در اینجا بی فایده ست. . .", "حتما راه های بهتری هم برای استفاده ازش هست. . .", "نه!  فایده نداره. . .", "نه!  فایده نداره!  بهتره بیشتر فکر کنم. . .", "فکر میکردم مناسب اینجا باشه!  ولی نیست!", "ظاهرا مناسب اینجا نیست. . .", "واقعا درباره این وسیله چی فکر کردم؟!", "فکر کنم بهتره بیخیال اینجا بشم. . .", "بی فایده ست!  بعید می دونم هیچ کاری بشه اینجا کرد. . .", "واقعا چطور باید این وسیله رو اینجا استفاده کنم؟!", "استفاده کردنش روی اینجا احمقانه ست!"};
 						word = b[UnityEngine.Random.Range(0, b.Length)];
 						((Inventory)(GetComponent(typeof(Inventory)))).selected = false;
-					} else {
+					} else if (((ObjectSimple)(GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(ObjectSimple)))).objectDescription.Count > 0) {
 						word = ((ObjectSimple)(GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(ObjectSimple)))).objectDescription[i].itemDesc;
+					} else {
+						word = string.Empty;
 					}
 				}
 				StartCoroutine(g.TypeText(word));

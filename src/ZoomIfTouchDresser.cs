@@ -30,6 +30,8 @@ public class ZoomIfTouchDresser : MonoBehaviour {
 	/// never exits, so it lasts until the object is destroyed.
 	/// </summary>
 	IEnumerator OnMouseDown(){
+	// A later click finds the zoom under way and starts no other loop.
+	if(!once) yield break;
 	once = false;
 	FirstZoom = Cam.orthographicSize;
 	

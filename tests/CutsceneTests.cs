@@ -213,6 +213,7 @@ public partial class CutsceneTests : Scene
 		l.gameObject.SetActive(true);
 		Host.StepSeconds(3);
 		Assert.True(main.enabled && inv.Showing);
+		Assert.DoesNotContain(Host.Gui, d => d.Texture == Black);
 		Object.Destroy(flower);
 		Host.StepSeconds(0.2f);
 		Assert.False(main.enabled || inv.Showing || main.GetComponent<Type>().ShowText);

@@ -29,10 +29,13 @@ public class DialogueTests : Scene
 		Host.Add<Animator>(npc);
 		Dialogue talk = Talk(new GameObject("Talk"), true, "Hello", "Hi", "Bye");
 		talk.Person1 = player; talk.Person2 = npc; talk.EnableWalkAtEnd = true;
+		CameraDialogue shot = Host.Add<CameraDialogue>(new GameObject("Talk Camera"));
+		shot.CinematicD.Add(new CameraClassD { MoveSpeed = 0.05f });
 		Host.Step();
 		Assert.Equal((1, 2), (Pos(player), Pos(npc)));
 		Assert.True(player.GetComponent<PointGo2>().DisableWalking);
 		Host.StepSeconds(2.5f);
+		Assert.Equal(new Vector3(2, 2, -2), shot.transform.position);
 		Assert.Equal(("Hello", "me"), (Line(), Face()));
 		Tap();
 		Assert.Equal("Hello", Line());

@@ -46,6 +46,9 @@ public class LookTests : Scene
 		Assert.Equal("a lamp", Look(2));
 		Assert.Equal("a box", Look(-2));
 		Assert.Equal("a lamp", Look(2));
+		Host.Add<ObjectSimple>(Thing("Post", 4));	// with no description: nothing to type
+		Host.TapWorld(new Vector3(4, 0, 0));
+		Host.StepSeconds(2);
 		Assert.Empty(Host.Errors);
 	}
 

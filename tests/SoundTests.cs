@@ -158,11 +158,12 @@ public class SoundTests : Scene
 			MusicManager manager = Host.Add<MusicManager>(radio);
 			manager.SoundClip = Sound("rain", 5); manager.SoundClip2 = Sound("thunder", 2); manager.MizaneSeda = 0.8f;
 			manager.DestroyLevel = "End"; manager.objectt = radio.transform;
-			MusicManager gone = Host.Add<MusicManager>(new GameObject("Old"));
-			gone.DeleteBul = true; gone.objectt = gone.transform;
+			GameObject old = Asleep("Old")[0];
+			MusicManager gone = Host.Add<MusicManager>(old);
+			gone.DeleteBul = true; gone.objectt = new GameObject("Tune").transform;
 			candle = new GameObject("Candle");
 			Host.Add<DontDestroy>(candle).DontDestroyOn = new[] { "Room", "Hall" };
-			Wake(radio);
+			Wake(radio, old);
 		};
 		Host.Scenes["Room"] = music;
 		Host.Scenes["Hall"] = music;
@@ -170,9 +171,9 @@ public class SoundTests : Scene
 		Host.Step(2);
 		AudioSource[] r = radio.GetComponentsInChildren<AudioSource>();
 		Assert.Equal(("rain", 0.92f, true, true, 0.8f), (r[0].clip.name, r[0].pitch, r[0].isPlaying, r[0].loop, r[0].volume));
-		Assert.Equal(("thunder", true), (r[1].clip.name, r[1].isPlaying));
+		Assert.Equal(("thunder", true, 0.8f), (r[1].clip.name, r[1].isPlaying, r[1].volume));
 		Assert.InRange(r[1].pitch, 0.4f, 0.9f);
-		Assert.False(GameObject.Find("Old"));
+		Assert.False(GameObject.Find("Old") || GameObject.Find("Tune"));
 		foreach (string level in new[] { "Room", "Hall" }) {
 			Application.LoadLevel(level);
 			Host.Step(2);

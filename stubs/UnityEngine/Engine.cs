@@ -175,8 +175,8 @@ namespace UnityEngine
 				go.transform.SetParent(null);
 				objects.Remove(go);
 				if (mouseTarget == (object)go) mouseTarget = null;
-			} else if (obj is Transform t) {
-				DestroyNow(t.gameObject);
+			} else if (obj is Transform) {
+				Debug.LogWarning("Destroying the transform component is not allowed.");	// as in Unity
 			} else if (obj is Component c) {
 				if (c is MonoBehaviour mb) {
 					if (mb.onEnableCalled) Disable(mb);
