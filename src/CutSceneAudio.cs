@@ -33,19 +33,20 @@ public class CutSceneAudio : MonoBehaviour //把这个代码attach在你想要�
 	void Update ()
 	{
 		Timer = (int)((Time.time - startTime)*2); //计时器读取的时间,那个2是计时速度,数字越大,速度越快
+		bool armed = once; // Read once a frame, so entries due on the same tick all run.
 		for (i=0;i<Cinematic.Count;i++) //开启一个循环,从0开始,反复次数数是AudioClass的列表的数目
 		{		
 			// Equality on the tick means a sound starts only if a frame falls in its half-second
 			// tick while once is armed.
-			if(Cinematic[i].StartTime == Timer && once == true)
+			if(Cinematic[i].StartTime == Timer && armed == true)
 			{ //若开始时间==计时器时间...
 				once = false; //只执行一次
 				AudioController.Play(Cinematic[i].SoundName, Cinematic[i].SoundVolume, 0, 0);	//一行执行以下命令
-				// One shared once flag blocks every other start or stop for the rest of the
-				// half-second tick after any one fires.
+				// One shared once flag blocks every other start or stop in the later frames of
+				// the half-second tick after any one fires.
 				StartCoroutine(Timerstart());
 			}
-			if(Cinematic[i].EndTime == Timer && once == true)
+			if(Cinematic[i].EndTime == Timer && armed == true)
 			{ //若结束时间==计时器时间...
 			// Only a stop clears once, as Timerend re-arms it once the tick is over.
 			if(Cinematic[i].Stop == true) //如果Stop==真

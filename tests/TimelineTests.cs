@@ -25,9 +25,10 @@ public class TimelineTests : Scene
 		Host.Add<CutSceneObject>(prop).Cinematic.Add(new objectClass { StartTime = 0, EndTime = 4, XPosition = -2, YPosition = 1, XScale = 2, YScale = 2, MoveSpeed = 4 });
 
 		// A sound that ends without Stop must not block the next one; a Stop ends its sound.
-		Audio("Door", "Wind", "Bell").items[1].clip = Sound("Wind", 9);
+		Audio("Door", "Wind", "Bell", "Rain").items[1].clip = Sound("Wind", 9);
 		CutSceneAudio audio = Host.Add<CutSceneAudio>(new GameObject("Sounds"));
 		audio.Cinematic.Add(new AudioClass { StartTime = 1, EndTime = 4, SoundName = "Door", SoundVolume = 1 });
+		audio.Cinematic.Add(new AudioClass { StartTime = 1, EndTime = 4, SoundName = "Rain", SoundVolume = 1 });	// on the same tick
 		audio.Cinematic.Add(new AudioClass { StartTime = 2, EndTime = 3, SoundName = "Bell", SoundVolume = 1 });	// on the next tick
 		audio.Cinematic.Add(new AudioClass { StartTime = 6, EndTime = 8, SoundName = "Wind", SoundVolume = 1, Stop = true });
 
@@ -41,6 +42,7 @@ public class TimelineTests : Scene
 
 		Host.StepSeconds(0.8f);
 		Assert.NotNull(GameObject.Find("AudioObject Door"));
+		Assert.NotNull(GameObject.Find("AudioObject Rain"));
 		Assert.False(lamp.activeInHierarchy);
 		Host.StepSeconds(0.4f);
 		Assert.NotNull(GameObject.Find("AudioObject Bell"));
