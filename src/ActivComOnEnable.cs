@@ -17,8 +17,7 @@ public class ActivComOnEnable : MonoBehaviour {
 
 	}
 	public void OnEnable () {
-		bool g = true;
-		if (once == g)
+		if (once)
 		{
 		
 			// Either whole objects are toggled, or named components on them are, never both.

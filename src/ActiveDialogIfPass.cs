@@ -16,13 +16,12 @@ public class ActiveDialogIfPass : MonoBehaviour {
 	
 	public IEnumerator Start()
 	{
-		bool bb = true;
 		// Polls every 0.1 seconds rather than every frame.
 		while (once == false)
 		{
 			
 			// ComeFromLeft picks which side of the trigger's x the player must reach.
-			if (ComeFromLeft == bb)
+			if (ComeFromLeft)
 			{
 				
 			if (Player.transform.position.x > transform.position.x)
@@ -63,9 +62,9 @@ public class ActiveDialogIfPass : MonoBehaviour {
 		
 		// Waits for the Dialogue to report Finished, then restores camera distance to zero and
 		// optionally walking.
-		while (once == bb)
+		while (once)
 		{
-			if ((GetComponent(typeof(Dialogue)) as Dialogue).Finished == bb)
+			if ((GetComponent(typeof(Dialogue)) as Dialogue).Finished)
 		{
 			(Camera.main.GetComponent("CameraFollow") as CameraFollow).Distance = 0;
 			if (EnableWalkAtEnd == true)

@@ -18,8 +18,7 @@ public class ActiveIfTouch : MonoBehaviour {
 	}
 	
 		public void OnMouseDown () {
-		bool g = true;
-		if (once == g)
+		if (once)
 		{
 		
 			if ( IsItAComponent == false)

@@ -16,8 +16,6 @@ public class AmadoGunStore : MonoBehaviour {
 
 	 IEnumerator Start () {
 
-		bool IsOk = true;
-
 		Doors.GetComponent<Animation>().Play("AmadoInStore");
 		// Opens the dialogue as soon as the hero is left of this object.
 		while(!once)
@@ -31,7 +29,7 @@ public class AmadoGunStore : MonoBehaviour {
 		}
 
 		
-		while(once == IsOk)
+		while(once)
 		{
 			// After the dialogue, crossing 0.5 units to the right freezes the hero for a 32 second
 			// door sequence.

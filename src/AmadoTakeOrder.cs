@@ -16,9 +16,7 @@ public class AmadoTakeOrder : MonoBehaviour {
 
 	 void Update () {
 
-		bool IsOk = true;
-
-		if(DialogObject.GetComponent<Dialogue>().Finished == IsOk)
+		if(DialogObject.GetComponent<Dialogue>().Finished)
 		{
 			if(once == false)
 			{

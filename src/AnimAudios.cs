@@ -10,13 +10,12 @@ public class AnimAudios : MonoBehaviour {
 	public string AudioName2;
 	public void OnEnable()
 	{
-		bool a = true;
-		if (PlayAudio1 == a)
+		if (PlayAudio1)
 		{
 		AudioController.Play(AudioName1, this.transform, 1, 0, 0);
 		}
 		
-		if (PlayAudio2 == a)
+		if (PlayAudio2)
 		{
 		AudioController.Play(AudioName2, this.transform, 1, 0, 0);
 		}

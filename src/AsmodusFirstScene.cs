@@ -10,11 +10,9 @@ public class AsmodusFirstScene : MonoBehaviour {
 
 	 IEnumerator Start () {
 
-		bool IsOk = true;
-
 		// When the hero passes this point he is pinned at 72.18 and frozen; the dialogue starts 15
 		// s later.
-		while(once == IsOk)
+		while(once)
 		{
 			if(Player.transform.position.x > transform.position.x)
 			{
@@ -39,7 +37,7 @@ public class AsmodusFirstScene : MonoBehaviour {
 		while(!once)
 		{
 			// Asmodus switches to pose 1 once the dialogue is finished.
-			if(GetComponent<Dialogue>().Finished == IsOk)
+			if(GetComponent<Dialogue>().Finished)
 			{
 				Asmodus.GetComponent<Animator>().SetInteger("Position", 1);
 				once = true;

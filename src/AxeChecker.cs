@@ -20,9 +20,7 @@ public class AxeChecker : UnityEngine.MonoBehaviour
     }
     public IEnumerator Start()
     {
-        bool expected;
-        expected = true;
-        while (once == expected)
+        while (once)
         {
             // Unity's overloaded == treats destroyed objects as null, so picked-up pieces count as
             // gone.
@@ -44,7 +42,7 @@ public class AxeChecker : UnityEngine.MonoBehaviour
             once = true;
             yield return new UnityEngine.WaitForSeconds(0.01f);
         }
-        while (once == expected)
+        while (once)
         {
             // Waits until the screen is fully faded (alpha at least 1) before combining.
             if (!(((FadeControl) UnityEngine.Camera.main.GetComponent(typeof(FadeControl))).alpha < 1))
@@ -82,7 +80,7 @@ public class AxeChecker : UnityEngine.MonoBehaviour
             once = true;
             yield return new UnityEngine.WaitForSeconds(0.01f);
         }
-        while (once == expected)
+        while (once)
         {
             // Again waits for full fade before swapping camera settings back and granting the axe.
             if (!(((FadeControl) UnityEngine.Camera.main.GetComponent(typeof(FadeControl))).alpha < 1))

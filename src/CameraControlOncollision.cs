@@ -47,7 +47,6 @@ public class CameraControlOncollision : MonoBehaviour {
 	
 	
 		public IEnumerator OnTriggerExit2D (Collider2D coll) {
-		bool a = true;
 		if(coll.gameObject == Player)
 		{
 		// Setting once stops the enter loop on its next pass.
@@ -60,7 +59,7 @@ public class CameraControlOncollision : MonoBehaviour {
 			(Camera.main.GetComponent(typeof(CameraFollow)) as CameraFollow).Height = MainHeight;
 			(Camera.main.GetComponent(typeof(CameraFollow)) as CameraFollow).MaxZoom = MainZoom;
 		}
-		while (once == a)
+		while (once)
 		{
 		if (Camera.main != null)
 		{

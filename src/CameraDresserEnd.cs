@@ -39,9 +39,8 @@ public class CameraDresserEnd : MonoBehaviour {
        // Skipping is allowed only while Key is missing or destroyed.
        if(Input.GetKeyDown(KeyCode.Escape) && CanPassScene && !Key)
 		StartCoroutine(fadeOut());
-       bool backselect = true;    
-       // BackBtnBool is compared to true and does the same as Escape.
-       if(BackBtnBool == backselect && CanPassScene && !Key)
+       // BackBtnBool does the same as Escape.
+       if(BackBtnBool && CanPassScene && !Key)
        StartCoroutine(fadeOut());
 	}
 

@@ -68,9 +68,8 @@ public class CameraEndScene : MonoBehaviour
 
     public virtual void  Update()
 	{
-        bool a = true;
         // once keeps the dialog-finished path from starting a new fadeOut on every frame.
-        if(EndByDialog == a && ((Dialogue)GetComponent(typeof(Dialogue))) && !once && ((Dialogue)GetComponent(typeof(Dialogue))).Finished == a)
+        if(EndByDialog && ((Dialogue)GetComponent(typeof(Dialogue))) && !once && ((Dialogue)GetComponent(typeof(Dialogue))).Finished)
         {
             StartCoroutine(fadeOut());
             once = true;

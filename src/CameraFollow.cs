@@ -42,8 +42,7 @@ public class CameraFollow : MonoBehaviour
 
     public virtual void Update()
 	{
-        bool a = true;
-        if (Following == a)
+        if (Following)
         {
             // The camera is moved by this offset so that viewport x 0.5+Distance lands on the
             // target. For example, Distance 0.1 keeps the target at 60% of the screen width.

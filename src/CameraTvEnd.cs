@@ -41,8 +41,7 @@ public class CameraTvEnd : MonoBehaviour {
        if(Input.GetKeyDown(KeyCode.Escape) && CanPassScene)
 		StartCoroutine(fadeOut());
 
-      bool backselect = true;
-      if(BackBtnBool == backselect)
+      if(BackBtnBool)
       StartCoroutine(fadeOut());
 	}
 

@@ -57,13 +57,11 @@ public class CinematicCTRL : MonoBehaviour
     #pragma warning disable 162
     public virtual IEnumerator Start()
 	{
-        bool a = true;
-
         // Polls every 0.02 s. Any trigger sets once to false, which ends this loop.
-        while (once == a)
+        while (once)
         {
             // LetsStart starts the cinematic regardless of where the player is.
-            if (LetsStart == a)
+            if (LetsStart)
             {
                 GuiShow = true;
 
@@ -97,7 +95,7 @@ public class CinematicCTRL : MonoBehaviour
             }
 
             // The trigger fires once the player's x passes this object's x moving right.
-            if (ComeFromLeft == a)
+            if (ComeFromLeft)
                 if (Player.transform.position.x > transform.position.x)
                 {
                     GuiShow = true;
@@ -164,7 +162,7 @@ public class CinematicCTRL : MonoBehaviour
         while (once == false)
         {
             // Requires a Dialogue on this object. Fading to black begins when it reports Finished.
-            if (((Dialogue)GetComponent(typeof(Dialogue))).Finished == a)
+            if (((Dialogue)GetComponent(typeof(Dialogue))).Finished)
             {
                 fadeDir = 1;
 
@@ -174,7 +172,7 @@ public class CinematicCTRL : MonoBehaviour
             yield return new WaitForSeconds(0.01f);
         }
 
-        while (once == a)
+        while (once)
         {
             // Waits for full black so that the position swap and camera change are hidden. OnGUI
             // snaps anything above 0.9 to 1, so this is reached.
@@ -232,7 +230,7 @@ public class CinematicCTRL : MonoBehaviour
             yield return new WaitForSeconds(0.01f);
         }
 
-        while (once == a)
+        while (once)
         {
             // Deactivates once the screen is clear, which also stops the OnGUI overlay.
             if (alpha <= 0)
@@ -250,10 +248,9 @@ public class CinematicCTRL : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool a = true;
         // Nothing is drawn until a trigger sets GuiShow, so the scene stays uncovered before the
         // cinematic.
-        if (GuiShow == a)
+        if (GuiShow)
         {
             alpha += fadeDir * fadeSpeed * Time.deltaTime;  
             alpha = Mathf.Clamp01(alpha);   

@@ -36,12 +36,11 @@ public class CloseToFall : MonoBehaviour {
 
     public IEnumerator Second()
     {
-        bool rooyekar = true;
         bool yekBar = false;
         bool yekBar2 = true;
 
-        // rooyekar is always true, so the loop runs while once is true and checks every 0.5 s.
-        while (once == rooyekar)
+        // The loop runs while once is true and checks every 0.5 s.
+        while (once)
         {
             if(SecondCam.GetComponent<CutSceneCamera>().Timer > 25 && yekBar == false)
             {
@@ -55,7 +54,7 @@ public class CloseToFall : MonoBehaviour {
 
             // Walking and the fade need the dialogue finished and Timer over 40. yekBar2 stops a
             // repeat.
-            if (yekBar2 == rooyekar && SecondCam.GetComponent<Dialogue>().Finished == rooyekar && SecondCam.GetComponent<CutSceneCamera>().Timer > 40)
+            if (yekBar2 && SecondCam.GetComponent<Dialogue>().Finished && SecondCam.GetComponent<CutSceneCamera>().Timer > 40)
             {
                 Player.GetComponent<PointGo2>().DisableWalking = false;    
 

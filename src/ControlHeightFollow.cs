@@ -30,9 +30,7 @@ public class ControlHeightFollow : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Start()
 	{
-        bool a = true;
-
-        while (a == true)
+        while (true)
         {
             if (Camera.main)
                 if (Camera.main.transform.position.x > PositionX)

@@ -15,13 +15,12 @@ public class ControlMainCameraAndPlayer : MonoBehaviour
 
     public IEnumerator OnMouseDown() //鼠标按下,开头
     {
-		bool on = true;
 			bool yeBar = false;
 				bool yeBar2 = false;
 		while (!yeBar) { //当！yebar,真时...
 		// Polled every 0.1 s; control is taken only once the player is within 0.5 units in x and
 		// PointGo2.MidAnimation is true, so a click from afar waits here until the player arrives.
-		if(Mathf.Abs(Player.transform.position.x - transform.position.x) < 0.5f && Player.GetComponent<PointGo2>().MidAnimation == on) //如果角色和物体的距离小于0.5且角色没有再走动
+		if(Mathf.Abs(Player.transform.position.x - transform.position.x) < 0.5f && Player.GetComponent<PointGo2>().MidAnimation) //如果角色和物体的距离小于0.5且角色没有再走动
 		{
 			Player.GetComponent<PointGo2>().DisableWalking = true;
 			// Near-zero animator speed freezes the walk cycle in place without changing the
@@ -58,11 +57,10 @@ public class ControlMainCameraAndPlayer : MonoBehaviour
 	/// </summary>
 	public IEnumerator BackToNormal() //摄像机回到正常运动结束时的coroutine
 	{
-		bool a = true;
 		if(AudioName != string.Empty) AudioController.Play(AudioName, 1f, 0, 0); //如果音效名不为空,播放
 		bool yebar = false;
 		// Requires a Dialogue component on this object only when EndByDialog is set.
-		if(!EndByDialog || GetComponent<Dialogue>().Finished == a) //如果不是通过对话结束摄像机运动或者对话结束
+		if(!EndByDialog || GetComponent<Dialogue>().Finished) //如果不是通过对话结束摄像机运动或者对话结束
 		{
 		if(ObjToActive) ObjToActive.SetActive(true); //如果要激活的物体存在,则激活之
 		if(ObjToDeactive) ObjToDeactive.SetActive(false); //如果要失活的物体存在,则让其失活
@@ -77,7 +75,7 @@ public class ControlMainCameraAndPlayer : MonoBehaviour
 		// Polls the dialogue every 0.1 s; objects are toggled only after control returns, unlike
 		// the timed branch which toggles them first.
 		while (!yebar) { //当！yebar,真时...
-				if(GetComponent<Dialogue>().Finished == a) //如果对话结束了
+				if(GetComponent<Dialogue>().Finished) //如果对话结束了
 				{
 					MainCamera.GetComponent<CameraFollow>().Following = true;
 					Player.GetComponent<Animator>().speed = 0.1f; //角色动画速度变慢可以动

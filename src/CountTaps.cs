@@ -52,11 +52,9 @@ public class CountTaps : MonoBehaviour
 	}
 	
 	void Update () {
-		bool one = true;
-		
 		// The timer only runs while a tap sequence is open; a pause longer than MaxTime resets the
 		// count to zero.
-		if (Taps!=0 && again == one)		
+		if (Taps!=0 && again)		
 		timer += 1*Time.deltaTime;
 		
 		if (timer >MaxTime){

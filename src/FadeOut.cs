@@ -22,9 +22,7 @@ public class FadeOut : MonoBehaviour {
 	
 	public virtual void LateUpdate()
 	{
-		bool obj = true;
-		
-		if (((touchMenu)(((Component)(this)).GetComponent(typeof(touchMenu)))).goFade == obj)
+		if (((touchMenu)(((Component)(this)).GetComponent(typeof(touchMenu)))).goFade)
 		{
 			
 			// Mode 2 of dokme uses FadeSpeedStart and also waits for the audio listener to reach

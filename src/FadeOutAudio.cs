@@ -29,15 +29,13 @@ public class FadeOutAudio : MonoBehaviour {
 	public virtual void Update () {
 	
 		
-		bool obj = true;
-		
 		
 		// Volume and Timer are mirrored only for inspection; the fade itself reads AudioListener
 		// directly.
 		Volume = AudioListener.volume;
 		Timer = (int)Time.realtimeSinceStartup;
 		
-		if (AudioListener.volume > 0 && StartFade == obj)
+		if (AudioListener.volume > 0 && StartFade)
 		AudioListener.volume -= FadeSpeed / 100 * Time.deltaTime;
 		
 	}

@@ -22,10 +22,8 @@ public class Follower : MonoBehaviour {
 	
 	
 	public virtual void  Update (){
-		bool obj = true;
-        
        
-       		if (Following == obj)
+       		if (Following)
        
 	transform.position = Vector3.Lerp(transform.position, new Vector3(Target.position.x, Target.position.y - Height, 0f), Time.deltaTime * dampTime);
 	

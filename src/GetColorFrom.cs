@@ -10,13 +10,12 @@ public class GetColorFrom : MonoBehaviour {
 	public string Except3;
 	
 	public virtual void Start(){
-		bool b = true;
 		// Includes this object's own renderer; the three name exceptions keep their colour and
 		// sorting.
 		foreach(SpriteRenderer sr in this.gameObject.GetComponentsInChildren<SpriteRenderer>()) 
 		    {if (sr.gameObject.name != Except && sr.gameObject.name != Except2 && sr.gameObject.name != Except3)
 			{sr.color = ((SpriteRenderer)(ObjectToGetColor.GetComponent(typeof(SpriteRenderer)))).color;
-			      if(GetLayerOrder == b){
+			      if(GetLayerOrder){
 			      // Layer name and order are both copied so children draw in the same slot as the
 			      // source.
 			      sr.sortingLayerName = ((SpriteRenderer)(ObjectToGetColor.GetComponent(typeof(SpriteRenderer)))).sortingLayerName;

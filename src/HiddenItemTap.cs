@@ -49,9 +49,7 @@ yield return new WaitForSeconds(1);
 
 	public virtual void  Update (){
 		
-		bool obj = true;
-		
-		if (Taps != 0 && again == obj)
+		if (Taps != 0 && again)
 		{timer += 1 * Time.deltaTime;
 		}
 		

@@ -16,7 +16,6 @@ public class IfTouchCouch : MonoBehaviour {
 	/// conditions.
 	/// </summary>
 	IEnumerator OnMouseDown(){
-	bool true1 = true;
 		while(!once){
 			
 		if(Mathf.Abs(Player.transform.position.x - transform.position.x) >=0.5f){
@@ -30,8 +29,8 @@ public class IfTouchCouch : MonoBehaviour {
 		}
 		
 		else if(MainCamera.GetComponent<Inventory>().NeedName == "GlassJuice" 
-			&& MainCamera.GetComponent<Inventory>().selected == (true1) 
-			&& LCD.GetComponent<LampKey>().wait == (true1) 			
+			&& MainCamera.GetComponent<Inventory>().selected 
+			&& LCD.GetComponent<LampKey>().wait 			
 			&& PointGo2.hit){
 				
 			MainCamera.GetComponent<Inventory>().removing = true;

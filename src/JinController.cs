@@ -14,15 +14,13 @@ public class JinController : MonoBehaviour {
 	
 	IEnumerator Start()
 	{
-		bool true1 = true;
-		
 		// Checks every 0.02 s; the cutscene needs the player left of this object and both FoundKey
 		// and CupUsed set.
 		while(true){
 		
 		if(!once){
 		if (Player.transform.position.x < transform.position.x 
-		&& FoundKey == true1 && CupUsed == true1) {
+		&& FoundKey && CupUsed) {
 			
 			Player.GetComponent<PointGo2>().cutanim = 5;
 			

@@ -35,7 +35,6 @@ public class JinWalker : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start ()
 	{
-		bool ako = true;
 		animation.Play ("JinRun");
 		StartCoroutine (save());
 		StartCoroutine (yell());
@@ -64,7 +63,7 @@ public class JinWalker : MonoBehaviour
 				once2 = false;
 			}
 			// Turns the pause menu back off every step, so it stays off for the whole chase.
-			if(Camera.main && (Camera.main.GetComponent<TouchPauseMenu>() as TouchPauseMenu).enabled == ako)
+			if(Camera.main && (Camera.main.GetComponent<TouchPauseMenu>() as TouchPauseMenu).enabled)
 				(Camera.main.GetComponent<TouchPauseMenu>() as TouchPauseMenu).enabled = false;
 			yield return new WaitForSeconds(0.01f);
 		}

@@ -29,7 +29,6 @@ public class KhFly : MonoBehaviour
 
     public virtual void Update()
     {
-        bool yes = true;
         // Lerp clamps its factor to 1. At 60 fps, 0.0167 × 99 ≈ 1.65, so at full fade the
         // companion lands on its target in one frame. Normally 0.0167 × 0.3 ≈ 0.005 of the gap is
         // covered per frame.
@@ -39,11 +38,11 @@ public class KhFly : MonoBehaviour
             else
                 dampTime = FirstDamp;
 
-        if (Following == yes)
+        if (Following)
         {
             // A negative x scale mirrors the sprite. The target sits 0.5 units on the facing side,
             // Height below the player, at z 0.
-            if (((PointGo2) Player.GetComponent(typeof(PointGo2))).FacingRight == yes)
+            if (((PointGo2) Player.GetComponent(typeof(PointGo2))).FacingRight)
             {
                 Vector3 scaleRight = transform.localScale;
                 scaleRight.x = -0.14f;

@@ -17,15 +17,14 @@ public class LampKey : MonoBehaviour
 	/// within 0.5 units, and facing the lamp.
 	/// </summary>
 	public virtual IEnumerator OnMouseDown (){
-		bool aa = true;
 		while (once){
 			float Distance = Mathf.Abs(Player.transform.position.x - transform.position.x);
-			if((Player.GetComponent("PointGo2") as PointGo2).MidAnimation == aa && !(Distance >= 0.5f)){
+			if((Player.GetComponent("PointGo2") as PointGo2).MidAnimation && !(Distance >= 0.5f)){
 				if(!(Player.GetComponent("PointGo2") as PointGo2).FacingRight)
 					if(!(Player.transform.position.x >= transform.position.x))
 						StartCoroutine(kelid());
 				
-				if((Player.GetComponent("PointGo2") as PointGo2).FacingRight == aa)
+				if((Player.GetComponent("PointGo2") as PointGo2).FacingRight)
 					if(!(Player.transform.position.x <= transform.position.x))
 						StartCoroutine(kelid()); 
 			}
@@ -38,8 +37,7 @@ public class LampKey : MonoBehaviour
 	/// plays even if LampIsOk is false.
 	/// </summary>
 	public virtual IEnumerator kelid (){
-		var a = true;
-		if(LampIsOk == a)
+		if(LampIsOk)
 		{		
 			wait = !wait;
 			if(!wait){
@@ -50,7 +48,7 @@ public class LampKey : MonoBehaviour
 				}
 			}
 			
-			if(wait == a){
+			if(wait){
 				if(!Darkness.activeInHierarchy)
 				{
 					Darkness.SetActive (true);

@@ -25,7 +25,6 @@ public class LongTouch : MonoBehaviour
 	/// units in x, the left button down, and the player in MidAnimation.
 	/// </summary>
 	public void Update () {
-		bool isTrue = true;
 		//Set scanning off, if timer is 0
 		if(this.Second == 0) {				
 			Scanner.SetActive(false);
@@ -34,8 +33,8 @@ public class LongTouch : MonoBehaviour
 		
 		//Set scaning off, if we move finger away for 0.5 sec bigg distance
 		if(Mathf.Abs(this.MainCam.ScreenToWorldPoint(Input.mousePosition).x - this.transform.position.x) < 0.4f) {
-			if (Input.GetMouseButton(0) && check == isTrue) {	//If we touch screen
-				if((this.Player.GetComponent(typeof(PointGo2)) as PointGo2).MidAnimation == isTrue) {	//If player on right position and not walkig
+			if (Input.GetMouseButton(0) && check) {	//If we touch screen
+				if((this.Player.GetComponent(typeof(PointGo2)) as PointGo2).MidAnimation) {	//If player on right position and not walkig
 					// Starts a new Scan on every frame the conditions hold. Each one hides the
 					// scanner and shows it again 1 s later.
 					StartCoroutine(Scan());	//start scancer
@@ -82,10 +81,9 @@ public class LongTouch : MonoBehaviour
 	}
 	
 	public IEnumerator Timer () {
-		bool isTrue = true;
 		Second = 0; //Set time to 0 seconds
 		// Counting stops as soon as check goes false, on release or when the finger moves away.
-		while(check == isTrue) {	//If finger is nearby and mousebutton down count
+		while(check) {	//If finger is nearby and mousebutton down count
 			this.Second += 1;
 			yield return new WaitForSeconds(1); 
 		} 

@@ -55,7 +55,6 @@ public class Objects : MonoBehaviour
         this.Negah = ((Animator)this.Player.GetComponent(typeof(Animator))).GetInteger("Look");
     }
 	public void Update () {
-		Boolean alu = true;
 		// Every Objects instance runs this against the same shared hit, so the object the hit
 		// names is handled once per instance per frame; a pickup only by the tapped object's own.
 		if (PointGo2.hit.collider) {
@@ -66,12 +65,12 @@ public class Objects : MonoBehaviour
 			// Keeps only the last Objects found in the hierarchy, so with several, the deepest
 			// listed one decides.
 			if(null!=b) foreach(Objects z in b) g=z;
-			if (a && (Objects)a.GetComponent(typeof(Objects)) && ((Objects)a.GetComponent(typeof(Objects))).yekbar == alu && g) {
-				if (g.Pickable == alu && a == gameObject) {
+			if (a && (Objects)a.GetComponent(typeof(Objects)) && ((Objects)a.GetComponent(typeof(Objects))).yekbar && g) {
+				if (g.Pickable && a == gameObject) {
 					if(Camera.main) ((Inventory)Camera.main.GetComponent(typeof(Inventory))).selected = false;
 					// An item count of 10 stops pickup, so the inventory never goes past ten this
 					// way.
-					if (Camera.main && (Inventory)Camera.main.GetComponent(typeof(Inventory)) && ((Inventory)Camera.main.GetComponent(typeof(Inventory))).item.Count != 10 && this.Negah == 0 && ((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation == alu) {
+					if (Camera.main && (Inventory)Camera.main.GetComponent(typeof(Inventory)) && ((Inventory)Camera.main.GetComponent(typeof(Inventory))).item.Count != 10 && this.Negah == 0 && ((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation) {
 						g.MidAnim = true;
 						SpriteRenderer[] h = null;
 						h = a.GetComponentsInChildren<SpriteRenderer>();
@@ -108,7 +107,7 @@ public class Objects : MonoBehaviour
 				else if (!g.Pickable && Camera.main && !((Type)Camera.main.GetComponent(typeof(Type))).Clicked && this.Negah == 0) {
 					// Fires only when the selected inventory item's NeedName matches Need, and bul
 					// makes it fire once.
-					if (!g.bul && g.Need == ((Inventory)Camera.main.GetComponent(typeof(Inventory))).NeedName && ((Inventory)Camera.main.GetComponent(typeof(Inventory))).selected == alu && ((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation == alu) {
+					if (!g.bul && g.Need == ((Inventory)Camera.main.GetComponent(typeof(Inventory))).NeedName && ((Inventory)Camera.main.GetComponent(typeof(Inventory))).selected && ((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation) {
 						g.MidAnim = true;
 						((Inventory)Camera.main.GetComponent(typeof(Inventory))).removing = true;
 						g.bul = true;
@@ -129,7 +128,7 @@ public class Objects : MonoBehaviour
 							if(g.ChangeObj) g.ChangeObj.SetActive(true);
 							Destroy((UnityEngine.Object)a, 1);
 						}
-						if (g.ChangeAnother == alu) {
+						if (g.ChangeAnother) {
 							// ComponentName must name a Behaviour on the clicked object, or the
 							// cast or lookup throws.
 							if(g.ComponentName!=string.Empty) ((Behaviour) a.GetComponent(g.ComponentName)).enabled = true;
@@ -148,7 +147,7 @@ public class Objects : MonoBehaviour
 							g.yekbar = false;
 						}
 					}
-					if(g.IsOpenDoor == alu) {
+					if(g.IsOpenDoor) {
 						// Doors come in pairs whose names differ only in a final "A" or "B";
 						// clicking one looks up the other.
 						if ((string)((UnityEngine.Object)a).name.Substring(((UnityEngine.Object)a).name.Length - 1, 1) == "A") {
@@ -163,7 +162,7 @@ public class Objects : MonoBehaviour
 							}
 							// The teleport waits until MidAnimation is true again, meaning the
 							// walk to the door has finished.
-							if (((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation == alu && g.once == alu && d) {
+							if (((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation && g.once && d) {
 								// Puts the player at the partner door, moved sideways by that
 								// door's DoorPlayerPosX and 0.738905 up; the camera follows 0.52
 								// above the player.
@@ -187,7 +186,7 @@ public class Objects : MonoBehaviour
 								PointGo2.typekon = true;
 								g.once = true;
 							}
-							if (((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation == alu && g.once == alu && c) {
+							if (((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation && g.once && c) {
 								this.Player.transform.position = new Vector2(c.transform.position.x + ((Objects)c.GetComponent(typeof(Objects))).DoorPlayerPosX, c.transform.position.y + 0.738905f);
 								Camera.main.transform.position = new Vector2(this.Player.transform.position.x, this.Player.transform.position.y + 0.52f);
 								((GetColorRoom)this.Player.GetComponent(typeof(GetColorRoom))).room();

@@ -13,8 +13,7 @@ public class Open666 : MonoBehaviour
 	/// the right and loads the door scene.
 	/// </summary>
 	public virtual IEnumerator OnMouseDown (){
-	bool a = true;
-		if(FoundPass == a){
+		if(FoundPass){
 			while(true){
 				if(!(Player.transform.position.x-transform.position.x >= 0.5f)){
 					(Camera.main.GetComponent("Type") as Type).enabled = false;

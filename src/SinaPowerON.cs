@@ -23,9 +23,7 @@ public class SinaPowerON : MonoBehaviour
 	/// </summary>
 	public IEnumerator Start() {
 		
-		bool isTrue = true;
-		
-		while(once == isTrue) { 	//Loop until once ic false
+		while(once) { 	//Loop until once ic false
 			//If i dont see main character turn off some options
 			if(this.Player.transform.position.x > this.transform.position.x) {
 				this.once = false; 
@@ -42,7 +40,7 @@ public class SinaPowerON : MonoBehaviour
 			yield return new WaitForSeconds(0.01f); 
 		}
 		
-		while(once == isTrue) { 	//Loop until once ic false
+		while(once) { 	//Loop until once ic false
 			//We meet wit main Character!
 			if(this.Player.transform.position.x > this.transform.position.x) {	//if we meet with main character
 				
@@ -89,7 +87,7 @@ public class SinaPowerON : MonoBehaviour
 			
 			// step1 is set on every pass, so only step2 (height reached 0.9) decides when the
 			// menus come back.
-			if(this.step1 == isTrue && this.step2 == isTrue) {	//if first and second step is True.
+			if(this.step1 && this.step2) {	//if first and second step is True.
 				//Get back menu buttons, and enable walking
                 (Camera.main.GetComponent(typeof(Inventory)) as Inventory).Showing = true;	//connect inventory button back
                 (Camera.main.GetComponent(typeof(TouchPauseMenu)) as TouchPauseMenu).enabled = true;	//connect stop menu button back

@@ -21,11 +21,9 @@ public class SinaStandUp : MonoBehaviour
 	/// </summary>
 	public IEnumerator Start () {
 		
-		bool isTrue = true;
-		
-		while(once == isTrue) { 	//Loop until once ic false
+		while(once) { 	//Loop until once ic false
 			//If dialogue ended
-			if ((CinemaObj.GetComponent(typeof(Dialogue)) as Dialogue).Finished == isTrue) {
+			if ((CinemaObj.GetComponent(typeof(Dialogue)) as Dialogue).Finished) {
 				(this.Player.GetComponent(typeof(PointGo2)) as PointGo2).DisableWalking = true; //Disable walking
 				(this.Player.GetComponent(typeof(Animator)) as Animator).SetInteger("Position",7); //Set stand up anim
 				yield return new WaitForSeconds(5); //Wait 5 seconds

@@ -20,11 +20,9 @@ public class StairsToEnd : MonoBehaviour
 	/// </summary>
 	public IEnumerator Start()
 	{
-		bool isTrue = true;
-		
 		// Only the last item in the inventory list is compared, so the key has to be the most
 		// recently added item; an empty inventory holds no key.
-		while(once == isTrue) { 	//Loop until once ic false
+		while(once) { 	//Loop until once ic false
 			//If player goed to exit and have axaly key 
 			if(this.Player.transform.position.x < this.transform.position.x && (Camera.main.GetComponent(typeof(Inventory)) as Inventory).item.Count > 0 && (Camera.main.GetComponent(typeof(Inventory)) as Inventory).item[(Camera.main.GetComponent(typeof(Inventory)) as Inventory).item.Count-1].itemName == "FatherKeyy") {
 				(Camera.main.GetComponent(typeof(Type)) as Type).ShowText = false; //dissaper legend dialog (if still arround)

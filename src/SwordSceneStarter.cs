@@ -20,10 +20,9 @@ public class SwordSceneStarter : MonoBehaviour		//Call this script in a tryger t
 	/// </summary>
 	public IEnumerator Start()
 	{
-		bool isTrue = true;
 		while (!once) {   //Loop until once ic false
 			//If dialog ended, so wait until we enter a trigner
-			if((this.GaluDialog.GetComponent(typeof(Dialogue)) as Dialogue).Finished == isTrue) { 
+			if((this.GaluDialog.GetComponent(typeof(Dialogue)) as Dialogue).Finished) { 
 				this.StartOk = true; //Here we restart a secont part
 				once = true;	//Existst this script
 			}
@@ -37,9 +36,7 @@ public class SwordSceneStarter : MonoBehaviour		//Call this script in a tryger t
 	/// </summary>
 	public void OnTriggerEnter2D (Collider2D coll) {
 		
-		bool isTrue = true;
-		
-		if(coll.gameObject == this.Player && StartOk == isTrue) { //If main character enters a trogger, and this script is started, then
+		if(coll.gameObject == this.Player && StartOk) { //If main character enters a trogger, and this script is started, then
 			(this.GetComponent(typeof(ObjectSimple)) as ObjectSimple).objectDescription[0].itemDesc = string.Empty; //disable hint Text
 			(this.GetComponent(typeof(Dialogue)) as Dialogue).enabled = true; //Start second part of dialog
 			(this.DialogAfter.GetComponent(typeof(ActiveDialogIfPass)) as ActiveDialogIfPass).enabled = true; //Start dialog that will be played if Dilog Pass 

@@ -60,13 +60,12 @@ public class touchMenu : MonoBehaviour {
 	/// new game, 3 options) for whatever reacts to goFade.
 	/// </summary>
 	public virtual IEnumerator theFirstMenu () {
-		bool a = true;
 		GUIStyle menustyle = GUI.skin.GetStyle("menustyle");
 		GUIStyle disable = GUI.skin.GetStyle("disable");
 		// Resume is clickable only if a save existed at Awake; otherwise a disabled copy is drawn
 		// so the layout stays the same.
-		if (CanResume == a) {
-			if (GUI.Button(new Rect(FaseleLeft, FaseleDokme1 + FaseleUp, TulDokme, ErtefaDokme), PersianFix.Persian.Fix(Dokme1, 99), menustyle) && once == a) {
+		if (CanResume) {
+			if (GUI.Button(new Rect(FaseleLeft, FaseleDokme1 + FaseleUp, TulDokme, ErtefaDokme), PersianFix.Persian.Fix(Dokme1, 99), menustyle) && once) {
 				if (!SoundSource.isPlaying) {
 					ExitDisable = true;
 					SoundSource.clip = SoundClip;
@@ -102,7 +101,7 @@ public class touchMenu : MonoBehaviour {
 		} else {
 			GUI.Button(new Rect(FaseleLeft, FaseleDokme1 + FaseleUp, TulDokme, ErtefaDokme), PersianFix.Persian.Fix("ادامه بازی", 99), disable);
 		}
-		if (GUI.Button(new Rect(FaseleLeft, FaseleDokme2 + FaseleUp, TulDokme, ErtefaDokme), PersianFix.Persian.Fix(Dokme2, 99), menustyle) && once == a) {
+		if (GUI.Button(new Rect(FaseleLeft, FaseleDokme2 + FaseleUp, TulDokme, ErtefaDokme), PersianFix.Persian.Fix(Dokme2, 99), menustyle) && once) {
 			if (!SoundSource.isPlaying) {
 				ExitDisable = true;
 				UnityEngine.Object.Instantiate(EffectPrefab, new Vector3(0, -2.58f, 0), Quaternion.identity);
@@ -120,7 +119,7 @@ public class touchMenu : MonoBehaviour {
 			dokme = 2;
 			yield break;
 		}
-		if (GUI.Button(new Rect(FaseleLeft, FaseleDokme3 + FaseleUp, TulDokme, ErtefaDokme), PersianFix.Persian.Fix(Dokme3, 99), menustyle) && once == a) {
+		if (GUI.Button(new Rect(FaseleLeft, FaseleDokme3 + FaseleUp, TulDokme, ErtefaDokme), PersianFix.Persian.Fix(Dokme3, 99), menustyle) && once) {
 			if (!SoundSource.isPlaying) {
 				ExitDisable = true;
 				UnityEngine.Object.Instantiate(EffectPrefab, new Vector3(0.1f, -2.85f, 0), Quaternion.identity);
@@ -325,11 +324,10 @@ public class Type : MonoBehaviour {
 	}
 	
 	public new virtual void Update () {
-		bool h = true;
 		Type g = this;
 		// Pausing clears the shown text and resets the description index, so the text starts from
 		// the first description after the pause.
-		if (((TouchPauseMenu)(GetComponent(typeof(TouchPauseMenu)))).isPaused == h) {
+		if (((TouchPauseMenu)(GetComponent(typeof(TouchPauseMenu)))).isPaused) {
 			currentWord = string.Empty;
 			NeedChek = false;
 			i = -1;
@@ -352,7 +350,7 @@ public class Type : MonoBehaviour {
 			textAlpha += 1.2f * Time.deltaTime;
 		}
 		// A new text starts only after the hit, a fresh click and the end of the previous text.
-		if (PointGo2.typekon == h && Clicked == h && currentWord == string.Empty) {
+		if (PointGo2.typekon && Clicked && currentWord == string.Empty) {
 			if (GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(Objects))) {
 				// i cycles through the descriptions: with 3 entries it goes 0, 1, 2, 0, and so on;
 				// it starts at -1 so the first tap shows entry 0.
@@ -361,7 +359,7 @@ public class Type : MonoBehaviour {
 				} else {
 					i = 0;
 				}
-				if (((Inventory)(GetComponent(typeof(Inventory)))).selected == h) {
+				if (((Inventory)(GetComponent(typeof(Inventory)))).selected) {
 					// A wrong item on a non-pickable object gives a random remark and deselects
 					// the item.
 					if (NeedChek == false && ((Objects)(GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(Objects)))).Pickable == false) {
@@ -369,7 +367,7 @@ public class Type : MonoBehaviour {
 						word = a[UnityEngine.Random.Range(0, a.Length)];
 						((Inventory)(GetComponent(typeof(Inventory)))).selected = false;
 					}
-					if (NeedChek == h) {
+					if (NeedChek) {
 						word = string.Empty;
 					}
 				} else if (((Objects)(GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(Objects)))).itemDescription.Count > 0) {
@@ -389,7 +387,7 @@ public class Type : MonoBehaviour {
 					i = 0;
 				}
 				if (Camera.main) {
-					if (((Inventory)(GetComponent(typeof(Inventory)))).selected == h) {
+					if (((Inventory)(GetComponent(typeof(Inventory)))).selected) {
 						string[] b = new string[] {"دچار فراموشی شدم ولی هنوز عقلم رو از دست ندادم!", "استفاده از این وسیله در اینجا بی فایده ست. . .", "حتما راه های بهتری هم برای استفاده ازش هست. . .", "نه!  فایده نداره. . .", "نه!  فایده نداره!  بهتره بیشتر فکر کنم. . .", "فکر میکردم مناسب اینجا باشه!  ولی نیست!", "ظاهرا مناسب اینجا نیست. . .", "واقعا درباره این وسیله چی فکر کردم؟!", "فکر کنم بهتره بیخیال اینجا بشم. . .", "بی فایده ست!  بعید می دونم هیچ کاری بشه اینجا کرد. . .", "واقعا چطور باید این وسیله رو اینجا استفاده کنم؟!", "استفاده کردنش روی اینجا احمقانه ست!"};
 						word = b[UnityEngine.Random.Range(0, b.Length)];
 						((Inventory)(GetComponent(typeof(Inventory)))).selected = false;

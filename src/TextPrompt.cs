@@ -28,7 +28,6 @@ public class TextPrompt : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
-        bool flag = true;
         guiAlpha = 0;
         yield return new WaitForSeconds(WaitToShow);
         // Alpha rises 0.01 per wait of 0.01 s, so the fade-in spans at least 100 waits.
@@ -50,7 +49,7 @@ public class TextPrompt : MonoBehaviour
         yield return new WaitForSeconds(TimeToShow);
         // once is true here after the fade-in; setting it false ends the loop after the object is
         // destroyed.
-        while (once == flag)
+        while (once)
         {
             if (guiAlpha > 0)
             {

@@ -18,12 +18,11 @@ public class TextStatic : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        var flag = true;
         GUIUtility.ScaleAroundPivot(new Vector2(Screen.width / 800f, Screen.height / 480f), Vector2.zero);
         for (var i = 0; i < Textt.Count; i++)
         {
             // Links are never drawn as labels; a Persian link is drawn unshaped as a button.
-            if (Textt[i].IsPersian == flag && !Textt[i].IsLink)
+            if (Textt[i].IsPersian && !Textt[i].IsLink)
             {
                 GUI.Label(new Rect(Textt[i].xx, Textt[i].yy, 800f, 480f), Persian.Fix(Textt[i].Text, Textt[i].LineLength),
                     TextStyle);
@@ -34,7 +33,7 @@ public class TextStatic : MonoBehaviour
                 GUI.Label(new Rect(Textt[i].xx, Textt[i].yy, 800f, 480f), Textt[i].Text, TextStyle);
             }
 
-            if (Textt[i].IsLink == flag)
+            if (Textt[i].IsLink)
             {
                 if (GUI.Button(new Rect(Textt[i].xx, Textt[i].yy, 800f, 60f), Textt[i].Text, TextStyle))
                 {

@@ -17,13 +17,12 @@ public class TouchGorzDoor : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnMouseDown ()
     {
-		bool a = true;
         if(!once)
 			if((Camera.main.GetComponent<Inventory>() as Inventory).NeedName == "gorz")
-				if((Camera.main.GetComponent<Inventory>() as Inventory).selected == a)
+				if((Camera.main.GetComponent<Inventory>() as Inventory).selected)
 					while(true)
 					{
-						if((Player.GetComponent<PointGo2>() as PointGo2).MidAnimation == a)
+						if((Player.GetComponent<PointGo2>() as PointGo2).MidAnimation)
 						{
 							if(Camera.main){
 								(Camera.main.GetComponent<Inventory>() as Inventory).removing = true;

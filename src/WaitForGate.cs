@@ -20,10 +20,9 @@ public class WaitForGate : MonoBehaviour
 	} 
 	
 	public IEnumerator Start() {
-		bool isTrue = true;
 		// With ||, the loop ends only when both flags are false: once2 once Fonos has arrived, and
 		// once once the player has waited beside the gate.
-		while(once == isTrue || once2 == isTrue) { 	//Loop until once ic false
+		while(once || once2) { 	//Loop until once ic false
 			//Wait for fonos
 			if(this.Fonos.transform.position.x > this.transform.position.x-2) { //When Fonos reach a distance
 				(this.Fonos.GetComponent(typeof(Animator)) as Animator).SetInteger("Position",0); //Set idle anim and end cutscene script
@@ -59,9 +58,9 @@ public class WaitForGate : MonoBehaviour
 			yield return new WaitForSeconds(0.1f); 
 		}
 		// Walking comes back only after Fonos's dialogue reports Finished.
-		while(once == isTrue) { 	//Loop until once ic false
+		while(once) { 	//Loop until once ic false
 			//End script
-			if((this.Fonos.GetComponent(typeof(Dialogue)) as Dialogue).Finished == isTrue) {	//If dialog ended nad we passed gate, turn on normal walking
+			if((this.Fonos.GetComponent(typeof(Dialogue)) as Dialogue).Finished) {	//If dialog ended nad we passed gate, turn on normal walking
 				(this.Player.GetComponent(typeof(PointGo2)) as PointGo2).DisableWalking = false;
 				this.once = false;
 			} 

@@ -13,8 +13,6 @@ public bool HaveKnife;
 	
 	IEnumerator OnMouseDown()
 {
-bool onf = true;
-
 while(true){
 
 	if(Mathf.Abs(Player.transform.position.x - transform.position.x) >=0.5f){
@@ -25,9 +23,9 @@ while(true){
 	
 	// Loads the ending by whether the knife is held, once the player is within 0.5 units and
 	// mid-animation.
-	if (Player.GetComponent<PointGo2>().MidAnimation == onf){
+	if (Player.GetComponent<PointGo2>().MidAnimation){
 		if(!HaveKnife)Application.LoadLevel("DeadEnd");
-		if(HaveKnife == onf)Application.LoadLevel("EndFightScene");
+		if(HaveKnife)Application.LoadLevel("EndFightScene");
 	}
 		}
 	yield return new WaitForSeconds(0.01f);

@@ -15,8 +15,6 @@ public bool once = true;
 
 IEnumerator OnMouseDown()
 {
-bool true1 = true;
- 
 	// Keeps polling every 0.1 s until the player is within 0.5 units and mid-animation, then opens
 	// the dresser view once.
 	while(once){
@@ -28,7 +26,7 @@ bool true1 = true;
 	
 	MainCam.GetComponent<Type>().ShowText = false;
 	
-		if (Player.GetComponent<PointGo2>().MidAnimation == true1)
+		if (Player.GetComponent<PointGo2>().MidAnimation)
 		{
 			SecondCam.active = true;
 			Dresser.SetActive(true);

@@ -19,11 +19,8 @@ public class ifTouchFrameAllah : MonoBehaviour {
 	 /// </summary>
 	 IEnumerator OnMouseDown () {
 
-		bool m_ActualSpeed = true;
-
-		// Only acts while ManFrame is active; comparing to a true local is the same as testing the
-		// flag.
-		if (ManFrame.active == m_ActualSpeed)
+		// Only acts while ManFrame is active.
+		if (ManFrame.active)
 		{
 			Camera.main.GetComponent<Type>().ShowText = false;
 
@@ -34,7 +31,7 @@ public class ifTouchFrameAllah : MonoBehaviour {
 				{
 					
 				}
-				else if(Player.GetComponent<PointGo2>().MidAnimation == m_ActualSpeed)
+				else if(Player.GetComponent<PointGo2>().MidAnimation)
 				{
 					Cam.active = true;
 

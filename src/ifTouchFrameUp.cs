@@ -19,8 +19,6 @@ public class ifTouchFrameUp : MonoBehaviour {
 	 /// </summary>
 	 IEnumerator OnMouseDown () {
 
-		bool m_ActualSpeed = true;
-
 		if (ok)
 		{
 			Camera.main.GetComponent<Type>().ShowText = false;
@@ -33,7 +31,7 @@ public class ifTouchFrameUp : MonoBehaviour {
 				{
 					
 				}
-				else if(Player.GetComponent<PointGo2>().MidAnimation == m_ActualSpeed)
+				else if(Player.GetComponent<PointGo2>().MidAnimation)
 				{
 					Camera.main.GetComponent<Type>().ShowText = false;
 					

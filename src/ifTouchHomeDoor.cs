@@ -12,9 +12,7 @@ public class ifTouchHomeDoor : MonoBehaviour {
 
 	 IEnumerator OnMouseDown () {
 
-		bool m_ActualSpeed = true;
-
-		if (FoundKey == m_ActualSpeed)
+		if (FoundKey)
 		{
 			while (true)
 			{

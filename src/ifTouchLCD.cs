@@ -21,18 +21,17 @@ public class ifTouchLCD : MonoBehaviour {
 
 	 IEnumerator OnMouseDown () {
 
-		bool m_ActualSpeed = true;
 		if (MainCamera)
 		{
 		// Waits only while the selected inventory item matches ObjNeedName and nothing has fired
 		// yet.
-		while ( (MainCamera.GetComponent<Inventory>().NeedName == ObjNeedName) && (once == false) && (MainCamera.GetComponent<Inventory>().selected == m_ActualSpeed) )
+		while ( (MainCamera.GetComponent<Inventory>().NeedName == ObjNeedName) && (once == false) && (MainCamera.GetComponent<Inventory>().selected) )
 		{
 					if(Mathf.Abs(Player.transform.position.x-transform.position.x) >= 0.5f)
 					{
 						
 					}
-					else if(Player.GetComponent<PointGo2>().MidAnimation == m_ActualSpeed)
+					else if(Player.GetComponent<PointGo2>().MidAnimation)
 					{
 						// Marks the selected item for removal once the hero is within 0.5 units
 						// and mid animation.

@@ -20,12 +20,11 @@ public class ifTouchLily : MonoBehaviour
 	/// of the lily with MidAnimation true, then switch on SecondCam after 1 s.
 	/// </summary>
 	public IEnumerator OnMouseDown () {
-		bool isTrue = true;
-		while(once == isTrue) { 	//Loop until once ic false
+		while(once) { 	//Loop until once ic false
 			//if we clik on lily and rech it, 
 			if(Mathf.Abs(this.Player.transform.position.x - this.transform.position.x) < 0.5f) { //MAke sure we are on correct position
 				(this.MainCam.GetComponent(typeof(Type)) as Type).ShowText = false; //Disable any text bubble we already have
-				if ((this.Player.GetComponent(typeof(PointGo2)) as PointGo2).MidAnimation == isTrue) {	//After first part of animation we start aditional animation
+				if ((this.Player.GetComponent(typeof(PointGo2)) as PointGo2).MidAnimation) {	//After first part of animation we start aditional animation
 					yield return new WaitForSeconds(1); //Wait a little bit
 					this.SecondCam.active = true; //Turn on secon camera
 					// once is public, so setting it true again lets a later tap run the camera

@@ -22,14 +22,13 @@ public class ifTouchObject : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnMouseDown()
     {
-        var y = true;
         if (Camera.main && NeedAnything)
         {
             // If NeedName stops matching before the player arrives, the loop ends without acting.
             while (((Inventory)Camera.main.GetComponent(typeof(Inventory))).NeedName == ObjNeedName && !once)
             {
                 if (!(Mathf.Abs(Player.transform.position.x - transform.position.x) >= 0.5f) &&
-                    ((Inventory)Camera.main.GetComponent(typeof(Inventory))).selected == y)
+                    ((Inventory)Camera.main.GetComponent(typeof(Inventory))).selected)
                 {
                     ((Inventory)Camera.main.GetComponent(typeof(Inventory))).removing = true;
                     ((TouchPauseMenu)Camera.main.GetComponent(typeof(TouchPauseMenu))).enabled = false;

@@ -25,8 +25,6 @@ public class ifTouchPlayAnim : MonoBehaviour
 	
 	public IEnumerator OnMouseDown () {
         
-		bool isTrue = true;
-		
 		// Target0 has two one-shot branches, guarded by once3 and once2. Any other object name
 		// takes the else branch on every tap.
 		if(this.gameObject.name == "Target0") {	//Cheack if this is first object
@@ -42,7 +40,7 @@ public class ifTouchPlayAnim : MonoBehaviour
                 animation.Play("Target01");
 				this.once3 = true;
 			}
-			if (this.SecondTime == isTrue && once2 == false) {	//start second animation, if we put Target on right position, by passing and not passing quest
+			if (this.SecondTime && once2 == false) {	//start second animation, if we put Target on right position, by passing and not passing quest
 				(this.btn.GetComponent(typeof(Animation)) as Animation).Play("Selectedd");
       			(this.ObjectAnim.GetComponent(typeof(Animator)) as Animator).Play("04-PickUpObelisk",-1,1);
       			(this.ObjectAnim.GetComponent(typeof(Animator)) as Animator).speed = -1;
@@ -60,8 +58,7 @@ public class ifTouchPlayAnim : MonoBehaviour
 	}
 	
 	public void Update() {
-		bool isTrue = true;
-		if (Finsih == isTrue) {	//If pass quest set animation to normal
+		if (Finsih) {	//If pass quest set animation to normal
 			// Reverse playback drives normalizedTime below 0 once it passes the clip start. Only
 			// then do Fonos's speed, Position 5 and the Dialogue get set, once.
 			if(!((this.ObjectAnim.GetComponent(typeof(Animator)) as Animator).GetCurrentAnimatorStateInfo(0).normalizedTime >= 0) && once == false) { //When animation ends, set second part of dialogue

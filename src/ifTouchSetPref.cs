@@ -33,7 +33,6 @@ public class ifTouchSetPref : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Show()
     {
-        var y = true;
         guiAlpha = 0f;
         while (!once)
         {
@@ -50,7 +49,7 @@ public class ifTouchSetPref : MonoBehaviour
         }
         yield return new WaitForSeconds(TimeToShow);
         // once is true after the fade-in and turns false once alpha reaches zero.
-        while (once == y)
+        while (once)
         {
             if (guiAlpha <= 0f)
             {
