@@ -34,7 +34,7 @@ public class AxeChecker : UnityEngine.MonoBehaviour
         while (!once)
         {
             ((FadeControl) UnityEngine.Camera.main.GetComponent(typeof(FadeControl))).drawDepth = -400;
-            ((UnityEngine.Behaviour) ((FadeControl) UnityEngine.Camera.main.GetComponent(typeof(FadeControl)))).enabled = true;
+            ((FadeControl) UnityEngine.Camera.main.GetComponent(typeof(FadeControl))).enabled = true;
             ((FadeControl) UnityEngine.Camera.main.GetComponent(typeof(FadeControl))).alpha = 0;
             ((FadeControl) UnityEngine.Camera.main.GetComponent(typeof(FadeControl))).fadeSpeed = 1;
             ((FadeControl) UnityEngine.Camera.main.GetComponent(typeof(FadeControl))).fadeOutNoTime();
@@ -75,7 +75,7 @@ public class AxeChecker : UnityEngine.MonoBehaviour
             yield return new UnityEngine.WaitForSeconds(4);
             AudioController.Play("bigdish", 1, 0, 0);
             yield return new UnityEngine.WaitForSeconds(4);
-            ((UnityEngine.Behaviour) ((FadeControl) UnityEngine.Camera.main.GetComponent(typeof(FadeControl)))).enabled = true;
+            ((FadeControl) UnityEngine.Camera.main.GetComponent(typeof(FadeControl))).enabled = true;
             ((FadeControl) UnityEngine.Camera.main.GetComponent(typeof(FadeControl))).fadeOutNoTime();
             once = true;
             yield return new UnityEngine.WaitForSeconds(0.01f);
@@ -89,7 +89,7 @@ public class AxeChecker : UnityEngine.MonoBehaviour
                 ((CameraFollow) UnityEngine.Camera.main.GetComponent(typeof(CameraFollow))).Height = 0.9f;
                 ((CameraFollow) UnityEngine.Camera.main.GetComponent(typeof(CameraFollow))).MaxZoom = 2.5f;
                 AudioController.Play("pickup", 1, 0, 0);
-                ((UnityEngine.Behaviour) ((AddItemOnEnable) GetComponent(typeof(AddItemOnEnable)))).enabled = true;
+                ((AddItemOnEnable) GetComponent(typeof(AddItemOnEnable))).enabled = true;
                 PlayerAxe.SetActive(true);
                 ((UnityEngine.Animator) Player.GetComponent(typeof(UnityEngine.Animator))).SetInteger("Position", 0);
                 yield return new UnityEngine.WaitForSeconds(2);
@@ -97,7 +97,7 @@ public class AxeChecker : UnityEngine.MonoBehaviour
                 yield return new UnityEngine.WaitForSeconds(2);
                 ((PointGo2) Player.GetComponent(typeof(PointGo2))).DisableWalking = false;
                 ((FadeControl) UnityEngine.Camera.main.GetComponent(typeof(FadeControl))).drawDepth = -1000;
-                ((UnityEngine.Behaviour) ((FadeControl) UnityEngine.Camera.main.GetComponent(typeof(FadeControl)))).enabled = false;
+                ((FadeControl) UnityEngine.Camera.main.GetComponent(typeof(FadeControl))).enabled = false;
                 ((AsmodusFight) Blocker.GetComponent(typeof(AsmodusFight))).OkForFight = true;
                 once = false;
             }

@@ -71,11 +71,11 @@ public class Dialogue : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		if ((bool)Person1)
+		if (Person1)
 		{
 			((Animator)Person1.GetComponent(typeof(Animator))).SetInteger("Position", Texts[j + 1].FirstPersonPos);
 		}
-		if ((bool)Person2)
+		if (Person2)
 		{
 			((Animator)Person2.GetComponent(typeof(Animator))).SetInteger("Position", Texts[j + 1].SecondPersonPos);
 		}
@@ -89,7 +89,7 @@ public class Dialogue : MonoBehaviour
 
 	public virtual IEnumerator Run()
 	{
-		if (DisableWalkAtFirst && (bool)Person1 && (bool)(Person1.GetComponent(typeof(PointGo2)) as PointGo2))
+		if (DisableWalkAtFirst && Person1 && Person1.GetComponent(typeof(PointGo2)))
 		{
 			((PointGo2)Person1.GetComponent(typeof(PointGo2))).DisableWalking = true;
 		}
@@ -137,7 +137,7 @@ public class Dialogue : MonoBehaviour
 			else
 			{
 				Finished = true;
-				if (EnableWalkAtEnd && (bool)Person1 && (bool)(Person1.GetComponent(typeof(PointGo2)) as PointGo2))
+				if (EnableWalkAtEnd && Person1 && Person1.GetComponent(typeof(PointGo2)))
 				{
 					((PointGo2)Person1.GetComponent(typeof(PointGo2))).DisableWalking = false;
 				}
@@ -159,7 +159,7 @@ public class Dialogue : MonoBehaviour
 	/// </summary>
 	public virtual void GoNextByAnim()
 	{
-		if (DisableWalkAtFirst && (bool)Person1 && (bool)(Person1.GetComponent(typeof(PointGo2)) as PointGo2))
+		if (DisableWalkAtFirst && Person1 && Person1.GetComponent(typeof(PointGo2)))
 		{
 			((PointGo2)Person1.GetComponent(typeof(PointGo2))).DisableWalking = true;
 		}
@@ -176,7 +176,7 @@ public class Dialogue : MonoBehaviour
 			else
 			{
 				Finished = true;
-				if (EnableWalkAtEnd && (bool)Person1 && (bool)(Person1.GetComponent(typeof(PointGo2)) as PointGo2))
+				if (EnableWalkAtEnd && Person1 && Person1.GetComponent(typeof(PointGo2)))
 				{
 					((PointGo2)Person1.GetComponent(typeof(PointGo2))).DisableWalking = false;
 				}
@@ -220,7 +220,7 @@ public class Dialogue : MonoBehaviour
 			else
 			{
 				Finished = true;
-				if (((Dialogue)gameObject.GetComponent(typeof(Dialogue))).EnableWalkAtEnd && (bool)Person1 && (bool)(Person1.GetComponent(typeof(PointGo2)) as PointGo2))
+				if (((Dialogue)gameObject.GetComponent(typeof(Dialogue))).EnableWalkAtEnd && Person1 && Person1.GetComponent(typeof(PointGo2)))
 				{
 					((PointGo2)Person1.GetComponent(typeof(PointGo2))).DisableWalking = false;
 				}
@@ -234,7 +234,7 @@ public class Dialogue : MonoBehaviour
 		{
 			GUI.depth = -1000;
 			// Layout is authored for an 800x480 screen and scaled to the real size.
-			GUIUtility.ScaleAroundPivot(new Vector2((float)Screen.width / 800f, (float)Screen.height / 480f), Vector2.zero);
+			GUIUtility.ScaleAroundPivot(new Vector2(Screen.width / 800f, Screen.height / 480f), Vector2.zero);
 			// The background fades in only with the first line; later lines keep it fully visible.
 			if (j == 0)
 			{
@@ -289,11 +289,11 @@ public class Dialogue : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator alphaText()
 	{
-		if ((bool)Person1 && j != -1 && j < Texts.Count - 1)
+		if (Person1 && j != -1 && j < Texts.Count - 1)
 		{
 			((Animator)Person1.GetComponent(typeof(Animator))).SetInteger("Position", Texts[j + 1].FirstPersonPos);
 		}
-		if ((bool)Person2 && j != -1 && j < Texts.Count - 1)
+		if (Person2 && j != -1 && j < Texts.Count - 1)
 		{
 			((Animator)Person2.GetComponent(typeof(Animator))).SetInteger("Position", Texts[j + 1].SecondPersonPos);
 		}

@@ -81,7 +81,7 @@ public class DisableAllSound : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUIUtility.ScaleAroundPivot(new Vector2((float)Screen.width / 800f, (float)Screen.height / 480f), Vector2.zero);
+		GUIUtility.ScaleAroundPivot(new Vector2(Screen.width / 800f, Screen.height / 480f), Vector2.zero);
 		GUI.skin = DefaultGUISkin;
 		StartCoroutine_Auto(theSoundMenu());
 	}

@@ -42,7 +42,7 @@ public class FadeControl : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		// Alpha changes at fadeSpeed per second; at 1, a full fade takes one second.
-		alpha += (float)fadeDir * fadeSpeed * Time.deltaTime;
+		alpha += fadeDir * fadeSpeed * Time.deltaTime;
 		alpha = Mathf.Clamp01(alpha);
 		GUI.color = new Color(0f, 0f, 0f, alpha);
 		GUI.depth = drawDepth;

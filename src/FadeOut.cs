@@ -22,12 +22,12 @@ public class FadeOut : MonoBehaviour {
 	
 	public virtual void LateUpdate()
 	{
-		if (((touchMenu)(((Component)(this)).GetComponent(typeof(touchMenu)))).goFade)
+		if (((touchMenu)(GetComponent(typeof(touchMenu)))).goFade)
 		{
 			
 			// Mode 2 of dokme uses FadeSpeedStart and also waits for the audio listener to reach
 			// silence before reporting faded.
-			if (((touchMenu)(((Component)(this)).GetComponent(typeof(touchMenu)))).dokme != 2)
+			if (((touchMenu)(GetComponent(typeof(touchMenu)))).dokme != 2)
 			{
 				// Capped at 1.2 rather than 1 so the faded check (above 1) is guaranteed to trip.
 				if (FadeOpacity < 1.2f)
@@ -37,7 +37,7 @@ public class FadeOut : MonoBehaviour {
 				
 				
 			}
-			if (((touchMenu)(((Component)(this)).GetComponent(typeof(touchMenu)))).dokme == 2)
+			if (((touchMenu)(GetComponent(typeof(touchMenu)))).dokme == 2)
 			{
 				if (FadeOpacity < 1.2f)
 				FadeOpacity += FadeSpeedStart * Time.deltaTime;
@@ -48,9 +48,9 @@ public class FadeOut : MonoBehaviour {
 			// Once the screen is black, the choice touchMenu recorded is carried out.
 			if (faded)
 			{
-				if (((touchMenu)(((Component)(this)).GetComponent(typeof(touchMenu)))).dokme == 1) LevelSerializer.Resume();
-				if (((touchMenu)(((Component)(this)).GetComponent(typeof(touchMenu)))).dokme == 2) Application.LoadLevel(LevelToGo);
-				if (((touchMenu)(((Component)(this)).GetComponent(typeof(touchMenu)))).dokme == 3) Application.LoadLevel("04.Extra");
+				if (((touchMenu)(GetComponent(typeof(touchMenu)))).dokme == 1) LevelSerializer.Resume();
+				if (((touchMenu)(GetComponent(typeof(touchMenu)))).dokme == 2) Application.LoadLevel(LevelToGo);
+				if (((touchMenu)(GetComponent(typeof(touchMenu)))).dokme == 3) Application.LoadLevel("04.Extra");
 			}
 		}
 		

@@ -32,7 +32,7 @@ public class FadeOutAudioMenu : MonoBehaviour {
 	public virtual void Update () {
 		
 		// The once flag keeps the fade from restarting every frame while dokme stays 2.
-		if (((touchMenu)(((Component)(this)).GetComponent(typeof(touchMenu)))).dokme == 2 && !once)
+		if (((touchMenu)(GetComponent(typeof(touchMenu)))).dokme == 2 && !once)
 		{
 			once = true;
 			StartCoroutine(FadeAudio(fadeTime, Fade.Out));

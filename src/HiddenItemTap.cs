@@ -29,7 +29,7 @@ public class HiddenItemTap : MonoBehaviour {
 	public virtual IEnumerator OnMouseDown () {
 		if(!finished)
 		{
-		((Component)(this)).audio.Play();
+		audio.Play();
 		Taps++;
 		timer = 0;
 		again = true;
@@ -67,7 +67,7 @@ yield return new WaitForSeconds(1);
 		if(ObjectToActive)
 		ObjectToActive.SetActive(true);
 		
-		((Animation)(((Component)(this)).GetComponent(typeof(Animation)))).Play(AnimName);
+		((Animation)(GetComponent(typeof(Animation)))).Play(AnimName);
 		
 		// The finished flag blocks further taps, so the task runs only once.
 		finished = true;

@@ -12,7 +12,7 @@ public class IfTouchGoScene : MonoBehaviour {
 		if(!once){
 			
 			once = true;
-		((Component)(this)).audio.Play();	
+		audio.Play();	
 			
 		
 			

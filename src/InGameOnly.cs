@@ -9,6 +9,6 @@ public class InGameOnly : MonoBehaviour {
 	{
 		// Enables the sprite whenever playing, so it can be hidden in the scene at edit time.
 		if (!Application.isEditor || Application.isPlaying)
-		((SpriteRenderer)(((Component)(this)).GetComponent(typeof(SpriteRenderer)))).enabled = true;
+		((SpriteRenderer)(GetComponent(typeof(SpriteRenderer)))).enabled = true;
 	}
 }

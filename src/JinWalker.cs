@@ -63,8 +63,8 @@ public class JinWalker : MonoBehaviour
 				once2 = false;
 			}
 			// Turns the pause menu back off every step, so it stays off for the whole chase.
-			if(Camera.main && (Camera.main.GetComponent<TouchPauseMenu>() as TouchPauseMenu).enabled)
-				(Camera.main.GetComponent<TouchPauseMenu>() as TouchPauseMenu).enabled = false;
+			if(Camera.main && Camera.main.GetComponent<TouchPauseMenu>().enabled)
+				Camera.main.GetComponent<TouchPauseMenu>().enabled = false;
 			yield return new WaitForSeconds(0.01f);
 		}
 	}

@@ -32,7 +32,7 @@ public class KhFly : MonoBehaviour
         // Lerp clamps its factor to 1. At 60 fps, 0.0167 × 99 ≈ 1.65, so at full fade the
         // companion lands on its target in one frame. Normally 0.0167 × 0.3 ≈ 0.005 of the gap is
         // covered per frame.
-        if (((bool) Camera.main) && ((FadeControl) Camera.main.GetComponent(typeof(FadeControl))))
+        if (Camera.main && ((FadeControl) Camera.main.GetComponent(typeof(FadeControl))))
             if (((FadeControl) Camera.main.GetComponent(typeof(FadeControl))).alpha == 1)
                 dampTime = 99;
             else

@@ -13,7 +13,7 @@ public class MusicRandom : MonoBehaviour {
 		while (true)
 		
 		{
-			AudioController.Play (AudioName, (float)1f ,(float)0,(float)0);
+			AudioController.Play (AudioName, 1f, 0, 0);
 			
 			// With int arguments MaxSec is excluded: 3 and 6 give waits of 3, 4 or 5 seconds.
 			yield return new WaitForSeconds(Random.Range(MinSec,MaxSec) );

@@ -14,12 +14,12 @@ public class MusicSingleton : UnityEngine.MonoBehaviour
     {
         // A second copy arriving with a newly loaded scene destroys itself, so only the first
         // music object keeps playing.
-        if ((UnityEngine.Object) MusicSingleton.instance != (UnityEngine.Object)null && (UnityEngine.Object)MusicSingleton.instance != (UnityEngine.Object)this) UnityEngine.Object.Destroy((UnityEngine.Object)base.gameObject);
+        if (MusicSingleton.instance != null && MusicSingleton.instance != this) UnityEngine.Object.Destroy(base.gameObject);
         else
         {
             MusicSingleton.instance = this;
             // Kept across scene loads so the music does not restart.
-            UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object)base.gameObject);
+            UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
         }
     }
 

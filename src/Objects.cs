@@ -100,7 +100,7 @@ public class Objects : MonoBehaviour
 							((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation = false;
 							// Destroyed after one second, so the fade branch may run again until
 							// then.
-							Destroy((UnityEngine.Object)a, 1);
+							Destroy(a, 1);
 						}
 					}
 				}
@@ -126,7 +126,7 @@ public class Objects : MonoBehaviour
 								}
 							}
 							if(g.ChangeObj) g.ChangeObj.SetActive(true);
-							Destroy((UnityEngine.Object)a, 1);
+							Destroy(a, 1);
 						}
 						if (g.ChangeAnother) {
 							// ComponentName must name a Behaviour on the clicked object, or the
@@ -140,7 +140,7 @@ public class Objects : MonoBehaviour
 							}
 							if(g.ChangeObj) {
 								g.ChangeObj.SetActive(true);
-								Destroy((UnityEngine.Object)g.OtherObject, 1);
+								Destroy(g.OtherObject, 1);
 							}
 							// Clearing yekbar stops the top check from letting this object react
 							// again.
@@ -150,11 +150,11 @@ public class Objects : MonoBehaviour
 					if(g.IsOpenDoor) {
 						// Doors come in pairs whose names differ only in a final "A" or "B";
 						// clicking one looks up the other.
-						if ((string)((UnityEngine.Object)a).name.Substring(((UnityEngine.Object)a).name.Length - 1, 1) == "A") {
-							GameObject d = GameObject.Find(((UnityEngine.Object)a).name.Remove(((UnityEngine.Object)a).name.Length - 1)+"B");
+						if (a.name.Substring(a.name.Length - 1, 1) == "A") {
+							GameObject d = GameObject.Find(a.name.Remove(a.name.Length - 1)+"B");
 							// The fade starts only when the player is nearer the clicked door than
 							// its partner, so a teleport does not fade again on arrival.
-							if (d && !(Vector2.Distance((Vector2)this.Player.transform.position, (Vector2)a.transform.position) >= Vector2.Distance((Vector2)this.Player.transform.position, (Vector2)d.transform.position))) {
+							if (d && !(Vector2.Distance(this.Player.transform.position, a.transform.position) >= Vector2.Distance(this.Player.transform.position, d.transform.position))) {
 								((Behaviour)Camera.main.GetComponent(typeof(FadeControl))).enabled = true;
 								StartCoroutine(((FadeControl)Camera.main.GetComponent(typeof(FadeControl))).fadeOut());
 								PointGo2.typekon = true;
@@ -178,9 +178,9 @@ public class Objects : MonoBehaviour
 								PointGo2.typekon = false;
 							}
 						}
-						if ((string)((UnityEngine.Object)a).name.Substring(((UnityEngine.Object)a).name.Length - 1, 1) == "B") {
-							GameObject c = GameObject.Find(((UnityEngine.Object)a).name.Remove(((UnityEngine.Object)a).name.Length - 1)+"A");
-							if (c && !(Vector2.Distance((Vector2)this.Player.transform.position, (Vector2)a.transform.position) >= Vector2.Distance((Vector2)this.Player.transform.position, (Vector2)c.transform.position))) {
+						if (a.name.Substring(a.name.Length - 1, 1) == "B") {
+							GameObject c = GameObject.Find(a.name.Remove(a.name.Length - 1)+"A");
+							if (c && !(Vector2.Distance(this.Player.transform.position, a.transform.position) >= Vector2.Distance(this.Player.transform.position, c.transform.position))) {
 								((Behaviour)Camera.main.GetComponent(typeof(FadeControl))).enabled = true;
 								StartCoroutine(((FadeControl)Camera.main.GetComponent(typeof(FadeControl))).fadeOut());
 								PointGo2.typekon = true;

@@ -41,8 +41,8 @@ public class ParticleItself : UnityEngine.MonoBehaviour
                 float RandomFix = UnityEngine.Random.Range(-0.2f, 0.2f);
                 // Sets world position from the saved local position, so this only matches when the
                 // parent sits at the origin.
-                base.transform.position = new Vector3((FirstPosition.x + RandomFix), (FirstPosition.y + RandomFix), ((float) 0));
-                base.transform.localScale = new Vector3((FirstSCale.x + RandomFix), (FirstSCale.y + RandomFix), ((float) 0));
+                base.transform.position = new Vector3((FirstPosition.x + RandomFix), (FirstPosition.y + RandomFix), 0);
+                base.transform.localScale = new Vector3((FirstSCale.x + RandomFix), (FirstSCale.y + RandomFix), 0);
                 float tempVar3 = a = 0.0001f;
                 Color tempVar4 = ((SpriteRenderer)this.GetComponent(typeof(SpriteRenderer))).color;
                 Color d = tempVar4;

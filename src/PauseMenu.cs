@@ -70,7 +70,7 @@ public class PauseMenu : MonoBehaviour
 		GUI.skin = MySkin;
 		// Button rects are laid out for an 890 by 500 reference screen and scaled to the real one,
 		// so a 1780 by 1000 screen doubles every offset.
-		GUIUtility.ScaleAroundPivot(new Vector2((float)Screen.width/ 890f,(float)Screen.height/500f), Vector2.zero);
+		GUIUtility.ScaleAroundPivot(new Vector2(Screen.width/ 890f,Screen.height/500f), Vector2.zero);
 		
 		
      	if (isPaused)

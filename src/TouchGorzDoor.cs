@@ -18,17 +18,17 @@ public class TouchGorzDoor : MonoBehaviour
     public virtual IEnumerator OnMouseDown ()
     {
         if(!once)
-			if((Camera.main.GetComponent<Inventory>() as Inventory).NeedName == "gorz")
-				if((Camera.main.GetComponent<Inventory>() as Inventory).selected)
+			if(Camera.main.GetComponent<Inventory>().NeedName == "gorz")
+				if(Camera.main.GetComponent<Inventory>().selected)
 					while(true)
 					{
-						if((Player.GetComponent<PointGo2>() as PointGo2).MidAnimation)
+						if(Player.GetComponent<PointGo2>().MidAnimation)
 						{
 							if(Camera.main){
-								(Camera.main.GetComponent<Inventory>() as Inventory).removing = true;
-								(Camera.main.GetComponent<Type>() as Type).enabled = false;
-								(Camera.main.GetComponent<TouchPauseMenu>() as TouchPauseMenu).enabled = false;					
-								(Camera.main.GetComponent<Camera>() as Camera).enabled = false;	
+								Camera.main.GetComponent<Inventory>().removing = true;
+								Camera.main.GetComponent<Type>().enabled = false;
+								Camera.main.GetComponent<TouchPauseMenu>().enabled = false;					
+								Camera.main.GetComponent<Camera>().enabled = false;	
 							}
 							DoorBroken.SetActive(true);
 							ObjectToActive.SetActive(true);

@@ -17,9 +17,9 @@ public class ifTouchMeHurted : MonoBehaviour
         if(!once)
             if(transform.position.x > Player.transform.position.x)
             {
-                (Camera.main.GetComponent<TouchPauseMenu>() as TouchPauseMenu).enabled = false;	
-                (Camera.main.GetComponent<Inventory>() as Inventory).enabled = false;
-				(Camera.main.GetComponent<Camera>() as Camera).enabled = false;	
+                Camera.main.GetComponent<TouchPauseMenu>().enabled = false;	
+                Camera.main.GetComponent<Inventory>().enabled = false;
+				Camera.main.GetComponent<Camera>().enabled = false;	
                 ObjectToActive.SetActive(true);
                 Cam2.active = true;
                 once = true;
