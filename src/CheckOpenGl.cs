@@ -23,15 +23,10 @@ public class CheckOpenGl : MonoBehaviour
         Resolution[] resolutions = Screen.resolutions;
         Debug.Log(resolutions);
 
-        Resolution res;
-        int index = 0;
-        var list = resolutions;
-        var count = list.Length;
         // Each pass overwrites Resolutionn, so it ends holding the last entry of
         // Screen.resolutions.
-        for (; index < count; index++)
+        foreach (Resolution res in resolutions)
         {
-            res = list[index];
             Resolutionn = "" + res.width + "x" + res.height;
         }
         // Applies the first listed resolution in fullscreen. An empty list would throw here.

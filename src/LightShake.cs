@@ -18,9 +18,8 @@ public class LightShake : MonoBehaviour {
 	
 	public IEnumerator Shake()
 	{
-		SpriteRenderer[] children;
 		// Renderers are collected once, so children added later do not flicker.
-		children = this.GetComponentsInChildren<SpriteRenderer>();
+		SpriteRenderer[] children = this.GetComponentsInChildren<SpriteRenderer>();
 		while(true) {
 			// With MaxAlpha 0.6 the draw spans 0.9 and a spark needs more than 0.3, so about one
 			// draw in three plays the sound. Its volume then runs from 0.7 to 1.0.

@@ -5,10 +5,8 @@ public class MakeBlack : MonoBehaviour {
 	void Start () {
 
 		// Yields a near-black tint; alpha is left unchanged.
-		var red = 0.1f;
-
 		Color color = GetComponent<SpriteRenderer>().color;
-		color.r = red;
+		color.r = 0.1f;
 		GetComponent<SpriteRenderer>().color = color;
 
 		color = GetComponent<SpriteRenderer>().color;

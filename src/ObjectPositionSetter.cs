@@ -10,14 +10,12 @@ public class ObjectPositionSetter : MonoBehaviour {
 			/// Sets x, then y, keeping z unchanged.
 			/// </summary>
 			void Start () {
-					var spnew = xx;
 					var sppnew = Obj.transform.position;
-					sppnew.x = spnew;
+					sppnew.x = xx;
 					Obj.transform.position = sppnew;	
 					
-					var spnewY = yy;
 					var sppnewY = Obj.transform.position;
-					sppnewY.y = spnewY;
+					sppnewY.y = yy;
 					Obj.transform.position = sppnewY;	
 					
 					}
@@ -27,14 +25,12 @@ public class ObjectPositionSetter : MonoBehaviour {
 		/// later re-enable resets it again.
 		/// </summary>
 		public void OnEnable() {
-					var spnew = xx;
 					var sppnew = Obj.transform.position;
-					sppnew.x = spnew;
+					sppnew.x = xx;
 					Obj.transform.position = sppnew;	
 					
-					var spnewY = yy;
 					var sppnewY = Obj.transform.position;
-					sppnewY.y = spnewY;
+					sppnewY.y = yy;
 					Obj.transform.position = sppnewY;	
 		
 		}	

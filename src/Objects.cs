@@ -58,141 +58,128 @@ public class Objects : MonoBehaviour
 		// Every Objects instance runs this against the same shared hit, so the object the hit
 		// names is handled once per instance per frame; a pickup only by the tapped object's own.
 		if (PointGo2.hit.collider) {
-			GameObject a = GameObject.Find(PointGo2.hit.collider.name);
-			Objects[]b=null;
-			if(a) b = a.GetComponentsInChildren<Objects>();
-			Objects g = default(Objects);
+			GameObject tapped = GameObject.Find(PointGo2.hit.collider.name);
+			Objects[] tappedObjects = null;
+			if(tapped) tappedObjects = tapped.GetComponentsInChildren<Objects>();
+			Objects target = null;
 			// Keeps only the last Objects found in the hierarchy, so with several, the deepest
 			// listed one decides.
-			if(null!=b) foreach(Objects z in b) g=z;
-			if (a && (Objects)a.GetComponent(typeof(Objects)) && ((Objects)a.GetComponent(typeof(Objects))).yekbar && g) {
-				if (g.Pickable && a == gameObject) {
+			if(null!=tappedObjects) foreach(Objects found in tappedObjects) target=found;
+			if (tapped && (Objects)tapped.GetComponent(typeof(Objects)) && ((Objects)tapped.GetComponent(typeof(Objects))).yekbar && target) {
+				if (target.Pickable && tapped == gameObject) {
 					if(Camera.main) ((Inventory)Camera.main.GetComponent(typeof(Inventory))).selected = false;
 					// An item count of 10 stops pickup, so the inventory never goes past ten this
 					// way.
 					if (Camera.main && (Inventory)Camera.main.GetComponent(typeof(Inventory)) && ((Inventory)Camera.main.GetComponent(typeof(Inventory))).item.Count != 10 && this.Negah == 0 && ((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation) {
-						g.MidAnim = true;
-						SpriteRenderer[] h = null;
-						h = a.GetComponentsInChildren<SpriteRenderer>();
-						foreach(SpriteRenderer zz in h) {
-							{
-								// Fades by 0.5 alpha per second, so a fully opaque sprite needs
-								// about two seconds.
-								float a1 = ( zz.color.a - 0.5f * Time.deltaTime);
-								{
-                                    Color b1 = zz.color;
-									b1.a = a1;
-                                    Color c1 = zz.color = b1;
-								}
-							}
+						target.MidAnim = true;
+						foreach(SpriteRenderer sprite in tapped.GetComponentsInChildren<SpriteRenderer>()) {
+							// Fades by 0.5 alpha per second, so a fully opaque sprite needs about
+							// two seconds.
+							Color color = sprite.color;
+							color.a -= 0.5f * Time.deltaTime;
+							sprite.color = color;
 						}
 						// Only the root sprite's alpha is tested; pickup completes once it drops
 						// below zero, and a root without a SpriteRenderer throws here.
-						if (!(((SpriteRenderer)a.GetComponent(typeof(SpriteRenderer))).color.a >= 0)) {
+						if (!(((SpriteRenderer)tapped.GetComponent(typeof(SpriteRenderer))).color.a >= 0)) {
 							// bul makes the adding request happen once, even though this block
 							// runs on later frames until the destroy lands.
-							if (!g.bul) {
+							if (!target.bul) {
 								((Inventory)Camera.main.GetComponent(typeof(Inventory))).adding = true;
-								g.bul = true;
+								target.bul = true;
 							}
 							AudioController.Play("pickup", 1, 0, 0);
 							((Type)Camera.main.GetComponent(typeof(Type))).Clicked = true;
 							((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation = false;
 							// Destroyed after one second, so the fade branch may run again until
 							// then.
-							Destroy(a, 1);
+							Destroy(tapped, 1);
 						}
 					}
 				}
-				else if (!g.Pickable && Camera.main && !((Type)Camera.main.GetComponent(typeof(Type))).Clicked && this.Negah == 0) {
+				else if (!target.Pickable && Camera.main && !((Type)Camera.main.GetComponent(typeof(Type))).Clicked && this.Negah == 0) {
 					// Fires only when the selected inventory item's NeedName matches Need, and bul
 					// makes it fire once.
-					if (!g.bul && g.Need == ((Inventory)Camera.main.GetComponent(typeof(Inventory))).NeedName && ((Inventory)Camera.main.GetComponent(typeof(Inventory))).selected && ((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation) {
-						g.MidAnim = true;
+					if (!target.bul && target.Need == ((Inventory)Camera.main.GetComponent(typeof(Inventory))).NeedName && ((Inventory)Camera.main.GetComponent(typeof(Inventory))).selected && ((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation) {
+						target.MidAnim = true;
 						((Inventory)Camera.main.GetComponent(typeof(Inventory))).removing = true;
-						g.bul = true;
-						if(g.AudioChange != string.Empty) AudioController.Play(g.AudioChange, 1, 0, 0);
+						target.bul = true;
+						if(target.AudioChange != string.Empty) AudioController.Play(target.AudioChange, 1, 0, 0);
 						// Without ChangeAnother the clicked object is hidden at once and replaced
 						// by ChangeObj; with it the object stays and is changed instead.
-						if(!g.ChangeAnother) {
-                            SpriteRenderer[] c = null;
-                            c = a.GetComponentsInChildren<SpriteRenderer>();
-							foreach(SpriteRenderer zz in c) {
-								{
-									int b2 = 0;
-                                    Color c2 = zz.color;
-									c2.a = b2;
-                                    Color d2 = zz.color = c2;
-								}
+						if(!target.ChangeAnother) {
+							foreach(SpriteRenderer sprite in tapped.GetComponentsInChildren<SpriteRenderer>()) {
+								Color color = sprite.color;
+								color.a = 0;
+								sprite.color = color;
 							}
-							if(g.ChangeObj) g.ChangeObj.SetActive(true);
-							Destroy(a, 1);
+							if(target.ChangeObj) target.ChangeObj.SetActive(true);
+							Destroy(tapped, 1);
 						}
-						if (g.ChangeAnother) {
+						if (target.ChangeAnother) {
 							// ComponentName must name a Behaviour on the clicked object, or the
 							// cast or lookup throws.
-							if(g.ComponentName!=string.Empty) ((Behaviour) a.GetComponent(g.ComponentName)).enabled = true;
-							if(g.OtherObject) {
-								int a2 = 0;
-								Color b2 = g.OtherObject.renderer.material.color;
-								b2.a = a2;
-								g.OtherObject.renderer.material.color = b2;
+							if(target.ComponentName!=string.Empty) ((Behaviour) tapped.GetComponent(target.ComponentName)).enabled = true;
+							if(target.OtherObject) {
+								Color color = target.OtherObject.renderer.material.color;
+								color.a = 0;
+								target.OtherObject.renderer.material.color = color;
 							}
-							if(g.ChangeObj) {
-								g.ChangeObj.SetActive(true);
-								Destroy(g.OtherObject, 1);
+							if(target.ChangeObj) {
+								target.ChangeObj.SetActive(true);
+								Destroy(target.OtherObject, 1);
 							}
 							// Clearing yekbar stops the top check from letting this object react
 							// again.
-							g.yekbar = false;
+							target.yekbar = false;
 						}
 					}
-					if(g.IsOpenDoor) {
+					if(target.IsOpenDoor) {
 						// Doors come in pairs whose names differ only in a final "A" or "B";
 						// clicking one looks up the other.
-						if (a.name.Substring(a.name.Length - 1, 1) == "A") {
-							GameObject d = GameObject.Find(a.name.Remove(a.name.Length - 1)+"B");
+						if (tapped.name.Substring(tapped.name.Length - 1, 1) == "A") {
+							GameObject partner = GameObject.Find(tapped.name.Remove(tapped.name.Length - 1)+"B");
 							// The fade starts only when the player is nearer the clicked door than
 							// its partner, so a teleport does not fade again on arrival.
-							if (d && !(Vector2.Distance(this.Player.transform.position, a.transform.position) >= Vector2.Distance(this.Player.transform.position, d.transform.position))) {
+							if (partner && !(Vector2.Distance(this.Player.transform.position, tapped.transform.position) >= Vector2.Distance(this.Player.transform.position, partner.transform.position))) {
 								((Behaviour)Camera.main.GetComponent(typeof(FadeControl))).enabled = true;
 								StartCoroutine(((FadeControl)Camera.main.GetComponent(typeof(FadeControl))).fadeOut());
 								PointGo2.typekon = true;
-								g.once = true;
+								target.once = true;
 							}
 							// The teleport waits until MidAnimation is true again, meaning the
 							// walk to the door has finished.
-							if (((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation && g.once && d) {
+							if (((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation && target.once && partner) {
 								// Puts the player at the partner door, moved sideways by that
 								// door's DoorPlayerPosX and 0.738905 up; the camera follows 0.52
 								// above the player.
-								this.Player.transform.position = new Vector2(d.transform.position.x + ((Objects)d.GetComponent(typeof(Objects))).DoorPlayerPosX, d.transform.position.y + 0.738905f);
+								this.Player.transform.position = new Vector2(partner.transform.position.x + ((Objects)partner.GetComponent(typeof(Objects))).DoorPlayerPosX, partner.transform.position.y + 0.738905f);
 								Camera.main.transform.position = new Vector2(this.Player.transform.position.x, this.Player.transform.position.y + 0.52f);
 								((GetColorRoom)this.Player.GetComponent(typeof(GetColorRoom))).room();
-								g.once = false;
+								target.once = false;
 								// Control passes to the partner door: this one is disabled and the
 								// other re-enabled, so each trip is one-way until the return
 								// click.
-								g.yekbar = false;
-								((Objects)d.GetComponent(typeof(Objects))).yekbar = true;
+								target.yekbar = false;
+								((Objects)partner.GetComponent(typeof(Objects))).yekbar = true;
 								PointGo2.typekon = false;
 							}
 						}
-						if (a.name.Substring(a.name.Length - 1, 1) == "B") {
-							GameObject c = GameObject.Find(a.name.Remove(a.name.Length - 1)+"A");
-							if (c && !(Vector2.Distance(this.Player.transform.position, a.transform.position) >= Vector2.Distance(this.Player.transform.position, c.transform.position))) {
+						if (tapped.name.Substring(tapped.name.Length - 1, 1) == "B") {
+							GameObject partner = GameObject.Find(tapped.name.Remove(tapped.name.Length - 1)+"A");
+							if (partner && !(Vector2.Distance(this.Player.transform.position, tapped.transform.position) >= Vector2.Distance(this.Player.transform.position, partner.transform.position))) {
 								((Behaviour)Camera.main.GetComponent(typeof(FadeControl))).enabled = true;
 								StartCoroutine(((FadeControl)Camera.main.GetComponent(typeof(FadeControl))).fadeOut());
 								PointGo2.typekon = true;
-								g.once = true;
+								target.once = true;
 							}
-							if (((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation && g.once && c) {
-								this.Player.transform.position = new Vector2(c.transform.position.x + ((Objects)c.GetComponent(typeof(Objects))).DoorPlayerPosX, c.transform.position.y + 0.738905f);
+							if (((PointGo2)this.Player.GetComponent(typeof(PointGo2))).MidAnimation && target.once && partner) {
+								this.Player.transform.position = new Vector2(partner.transform.position.x + ((Objects)partner.GetComponent(typeof(Objects))).DoorPlayerPosX, partner.transform.position.y + 0.738905f);
 								Camera.main.transform.position = new Vector2(this.Player.transform.position.x, this.Player.transform.position.y + 0.52f);
 								((GetColorRoom)this.Player.GetComponent(typeof(GetColorRoom))).room();
-								g.once = false;
-								g.yekbar = false;
-								((Objects)c.GetComponent(typeof(Objects))).yekbar = true;
+								target.once = false;
+								target.yekbar = false;
+								((Objects)partner.GetComponent(typeof(Objects))).yekbar = true;
 								PointGo2.typekon = false;
 							}
 						}

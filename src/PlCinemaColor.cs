@@ -21,8 +21,7 @@ public class PlCinemaColor : MonoBehaviour {
             gg = ((SpriteRenderer) GetComponent(typeof(SpriteRenderer))).color.g;
             bb = ((SpriteRenderer) GetComponent(typeof(SpriteRenderer))).color.b;
             
-            SpriteRenderer[] Sps = null;
-            Sps = gameObject.GetComponentsInChildren<SpriteRenderer>();
+            SpriteRenderer[] Sps = gameObject.GetComponentsInChildren<SpriteRenderer>();
             
             foreach(SpriteRenderer Sp in Sps)
             {

@@ -264,20 +264,15 @@ public class TvLightShake : MonoBehaviour {
 	}
 	
 	public virtual IEnumerator Shake () {
-		SpriteRenderer[] children = null;
-		children = GetComponentsInChildren<SpriteRenderer>();
+		SpriteRenderer[] children = GetComponentsInChildren<SpriteRenderer>();
 		while (true) {
 			// Alpha is drawn from -0.3 to MaxAlpha, so roughly a third of the steps with the
 			// default 0.6 leave the sprites fully transparent, which reads as flicker.
 			float randomi = UnityEngine.Random.Range(-0.3f, MaxAlpha);
-			int a = 0;
-			SpriteRenderer[] b = children;
-			int g = b.Length;
-			while(a < g) {
-				Color r = b[a].color;
+			foreach (SpriteRenderer child in children) {
+				Color r = child.color;
 				r.a = randomi;
-				b[a].color = r;
-				++a;
+				child.color = r;
 			}
 			// Sound plays only on the brighter steps, above 0.3, and gets louder with brightness,
 			// e.g. alpha 0.5 gives volume 0.9.
@@ -324,7 +319,6 @@ public class Type : MonoBehaviour {
 	}
 	
 	public new virtual void Update () {
-		Type g = this;
 		// Pausing clears the shown text and resets the description index, so the text starts from
 		// the first description after the pause.
 		if (((TouchPauseMenu)(GetComponent(typeof(TouchPauseMenu)))).isPaused) {
@@ -363,8 +357,8 @@ public class Type : MonoBehaviour {
 					// A wrong item on a non-pickable object gives a random remark and deselects
 					// the item.
 					if (NeedChek == false && ((Objects)(GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(Objects)))).Pickable == false) {
-						string[] a = new string[] {"این وسیله مناسب اینجا نیست", "استفاده از این وسیله در اینجا بی فایده ست. . .", "نمیشه اینجا استفاده اش کرد،  باید به فکر راه دیگه ای باشم. . .", "فکر خوبی به نظر نمیاد. . .", "نه!  فایده نداره!  بهتره بیشتر فکر کنم. . .", "اینجا قابل استفاده نیست. . .", "نه...  باید به فکر راه بهتری باشم. . .", "این مناسب نیست ولی شاید بهتره از وسیله دیگه ای استفاده کنم", "فایده نداره!  باید وسیله دیگه ای رو امتحان کنم. . .", "نمیشه اینجا ازش استفاده کرد", "استفاده کردنش روی اینجا احمقانه ست!"};
-						word = a[UnityEngine.Random.Range(0, a.Length)];
+						string[] remarks = new string[] {"این وسیله مناسب اینجا نیست", "استفاده از این وسیله در اینجا بی فایده ست. . .", "نمیشه اینجا استفاده اش کرد،  باید به فکر راه دیگه ای باشم. . .", "فکر خوبی به نظر نمیاد. . .", "نه!  فایده نداره!  بهتره بیشتر فکر کنم. . .", "اینجا قابل استفاده نیست. . .", "نه...  باید به فکر راه بهتری باشم. . .", "این مناسب نیست ولی شاید بهتره از وسیله دیگه ای استفاده کنم", "فایده نداره!  باید وسیله دیگه ای رو امتحان کنم. . .", "نمیشه اینجا ازش استفاده کرد", "استفاده کردنش روی اینجا احمقانه ست!"};
+						word = remarks[UnityEngine.Random.Range(0, remarks.Length)];
 						((Inventory)(GetComponent(typeof(Inventory)))).selected = false;
 					}
 					if (NeedChek) {
@@ -375,7 +369,7 @@ public class Type : MonoBehaviour {
 				} else {
 					word = string.Empty;
 				}
-				StartCoroutine(g.TypeText(word));
+				StartCoroutine(TypeText(word));
 				PointGo2.typekon = false;
 				Clicked = false;
 				StartCoroutine(Timer());
@@ -388,8 +382,8 @@ public class Type : MonoBehaviour {
 				}
 				if (Camera.main) {
 					if (((Inventory)(GetComponent(typeof(Inventory)))).selected) {
-						string[] b = new string[] {"دچار فراموشی شدم ولی هنوز عقلم رو از دست ندادم!", "استفاده از این وسیله در اینجا بی فایده ست. . .", "حتما راه های بهتری هم برای استفاده ازش هست. . .", "نه!  فایده نداره. . .", "نه!  فایده نداره!  بهتره بیشتر فکر کنم. . .", "فکر میکردم مناسب اینجا باشه!  ولی نیست!", "ظاهرا مناسب اینجا نیست. . .", "واقعا درباره این وسیله چی فکر کردم؟!", "فکر کنم بهتره بیخیال اینجا بشم. . .", "بی فایده ست!  بعید می دونم هیچ کاری بشه اینجا کرد. . .", "واقعا چطور باید این وسیله رو اینجا استفاده کنم؟!", "استفاده کردنش روی اینجا احمقانه ست!"};
-						word = b[UnityEngine.Random.Range(0, b.Length)];
+						string[] remarks = new string[] {"دچار فراموشی شدم ولی هنوز عقلم رو از دست ندادم!", "استفاده از این وسیله در اینجا بی فایده ست. . .", "حتما راه های بهتری هم برای استفاده ازش هست. . .", "نه!  فایده نداره. . .", "نه!  فایده نداره!  بهتره بیشتر فکر کنم. . .", "فکر میکردم مناسب اینجا باشه!  ولی نیست!", "ظاهرا مناسب اینجا نیست. . .", "واقعا درباره این وسیله چی فکر کردم؟!", "فکر کنم بهتره بیخیال اینجا بشم. . .", "بی فایده ست!  بعید می دونم هیچ کاری بشه اینجا کرد. . .", "واقعا چطور باید این وسیله رو اینجا استفاده کنم؟!", "استفاده کردنش روی اینجا احمقانه ست!"};
+						word = remarks[UnityEngine.Random.Range(0, remarks.Length)];
 						((Inventory)(GetComponent(typeof(Inventory)))).selected = false;
 					} else if (((ObjectSimple)(GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(ObjectSimple)))).objectDescription.Count > 0) {
 						word = ((ObjectSimple)(GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(ObjectSimple)))).objectDescription[i].itemDesc;
@@ -397,7 +391,7 @@ public class Type : MonoBehaviour {
 						word = string.Empty;
 					}
 				}
-				StartCoroutine(g.TypeText(word));
+				StartCoroutine(TypeText(word));
 				PointGo2.typekon = false;
 				Clicked = false;
 				StartCoroutine(Timer());
@@ -412,17 +406,12 @@ public class Type : MonoBehaviour {
 	private IEnumerator TypeText (string compareWord) {
 		currentWord = string.Empty;
 		if (!string.IsNullOrEmpty(word)) {
-			int a = 0;
-			char[] b = word.ToCharArray();
-			int g = b.Length;
-			while(a < (g)) {
-				char c = b[a];
+			foreach (char c in word) {
 				if (word != compareWord) {
 					break;
 				}
 				currentWord += c;
 				yield return new WaitForSeconds(letterPause);
-				++a;
 			}
 		}
 	}
@@ -431,10 +420,9 @@ public class Type : MonoBehaviour {
 		if (currentWord != string.Empty) {
 			GUI.depth = -1000;
 			GUIUtility.ScaleAroundPivot(new Vector2(Screen.width / 800f, Screen.height / 480f), Vector2.zero);
-			float a = textAlpha;
-			Color b = GUI.color;
-			b.a = a;
-			GUI.color = b;
+			Color color = GUI.color;
+			color.a = textAlpha;
+			GUI.color = color;
 			if (!string.IsNullOrEmpty(word) && ShowText) {
 				// Layout depends on length: 38 or more characters get the full box, 19 to 37 a
 				// shorter box, 18 or fewer a narrow centred box wrapped at 19.

@@ -37,7 +37,6 @@ public class TextTypeAutoFade : MonoBehaviour
 
     public virtual void Update()
     {
-        var text = this;
         // Timer counts half-seconds since Start: 3.2 s gives 6.
         Timer = (int) ((Time.time - startTime) * 2);
         for (i = 0; i < AutoText.Count; i++)
@@ -54,7 +53,7 @@ public class TextTypeAutoFade : MonoBehaviour
 
                 // j, not i, picks the line, so lines play in list order whichever entry matched.
                 word = AutoText[j].Text;
-                StartCoroutine(text.TypeText(word));
+                StartCoroutine(TypeText(word));
                 StartCoroutine(Timerr());
             }
         }
@@ -74,20 +73,16 @@ public class TextTypeAutoFade : MonoBehaviour
     private IEnumerator TypeText(string compareWord)
     {
         currentWord = string.Empty;
-        var letter = 0;
-        var WordArray = word.ToCharArray();
-        var Length = WordArray.Length;
-        while (letter < Length)
+        foreach (var letter in word)
         {
             if (word != compareWord)
             {
                 break;
             }
 
-            currentWord = System.Convert.ToString(currentWord + (System.Convert.ToChar(WordArray[letter])));
+            currentWord += letter;
             // Each letter waits a random time between 0 and letterPause.
             yield return new WaitForSeconds(UnityEngine.Random.Range(0, letterPause));
-            letter++;
         }
     }
 

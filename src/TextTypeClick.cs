@@ -27,7 +27,6 @@ public class TextTypeClick : MonoBehaviour
 
     public virtual void Update()
     {
-        var text = this;
         for (i = 0; i < Text.Length; i++)
         {
             if (currentWord == string.Empty)
@@ -40,7 +39,7 @@ public class TextTypeClick : MonoBehaviour
                     }
 
                     word = Text[j];
-                    StartCoroutine(text.TypeText(word));
+                    StartCoroutine(TypeText(word));
                     StartCoroutine(Timer());
                 }
             }
@@ -50,21 +49,17 @@ public class TextTypeClick : MonoBehaviour
     private IEnumerator TypeText(string compareWord)
     {
         currentWord = string.Empty;
-        var letter = 0;
-        var WordArray = word.ToCharArray();
-        var Length = WordArray.Length;
-        while (letter < Length)
+        foreach (var letter in word)
         {
             if (word != compareWord)
             {
                 break;
             }
 
-            currentWord = System.Convert.ToString(currentWord + (System.Convert.ToChar(WordArray[letter])));
+            currentWord += letter;
             // letterPause is private and never set here, so it stays 0 and each letter waits only
             // a frame.
             yield return new WaitForSeconds(letterPause);
-            letter++;
         }
     }
 

@@ -67,10 +67,9 @@ public class ifTouchSetPref : MonoBehaviour
     public virtual void OnGUI()
     {
         GUI.depth = -1100;
-        var a = guiAlpha;
-        var b = GUI.color;
-        b.a = a;
-        GUI.color = b;
+        var color = GUI.color;
+        color.a = guiAlpha;
+        GUI.color = color;
         // Scales the GUI from an 800 by 480 layout, so xx and yy are given in those units.
         GUIUtility.ScaleAroundPivot(new Vector2(Screen.width / 800f, Screen.height / 480f), Vector2.zero);
         // Zero-sized rect; the label shows only through TextStyle drawing outside its bounds.

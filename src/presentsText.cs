@@ -19,10 +19,8 @@ public class presentsText : MonoBehaviour
 
 	public void OnGUI () 
 	{
-		var alpha = textAlpha;
-		
 		Color guiColor = GUI.color;
-		guiColor.a = alpha;
+		guiColor.a = textAlpha;
 		GUI.color = guiColor;
 
 		// Lays out against an 800x480 reference; a 1600x960 screen doubles everything, pivoting at
