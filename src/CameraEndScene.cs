@@ -38,7 +38,6 @@ public class CameraEndScene : MonoBehaviour
         alpha = 1;
     }
 
-    #pragma warning disable 162
     /// <summary>
     /// Hides the inventory and disables the pause menu and main camera so that this scene's view is
     /// shown. Unless EndByDialog is set, it fades out after WaitTime seconds.
@@ -64,7 +63,6 @@ public class CameraEndScene : MonoBehaviour
             StartCoroutine(fadeOut());
         }
     }
-    #pragma warning restore 162
 
     public virtual void  Update()
 	{

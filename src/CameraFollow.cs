@@ -27,7 +27,6 @@ public class CameraFollow : MonoBehaviour
     public float ZoomSpeed;
 
     //  called before Start
-    #pragma warning disable 162
     public CameraFollow()
     {
         Following = true;
@@ -38,7 +37,6 @@ public class CameraFollow : MonoBehaviour
 
         ZoomSpeed = 0.2f;
     }
-    #pragma warning restore 162
 
     public virtual void Update()
 	{

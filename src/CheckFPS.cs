@@ -15,7 +15,6 @@ public class CheckFPS : MonoBehaviour
     {
     }
 
-    #pragma warning disable 162
     /// <summary>
     /// Start only waits two seconds and then ends.
     /// </summary>
@@ -23,7 +22,6 @@ public class CheckFPS : MonoBehaviour
 	{
         yield return new WaitForSeconds(2);
     }
-    #pragma warning restore 162
 
 
     public virtual void Main()

@@ -54,7 +54,6 @@ public class CinematicCTRL : MonoBehaviour
         once = true;
     }
 
-    #pragma warning disable 162
     public virtual IEnumerator Start()
 	{
         // Polls every 0.02 s. Any trigger sets once to false, which ends this loop.
@@ -243,7 +242,6 @@ public class CinematicCTRL : MonoBehaviour
             yield return new WaitForSeconds(0.01f);
         }
     }
-    #pragma warning restore 162
 
 
     public virtual void OnGUI()

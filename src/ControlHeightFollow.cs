@@ -22,7 +22,6 @@ public class ControlHeightFollow : MonoBehaviour
         MainHeight = 0.52f;
     }
 
-    #pragma warning disable 162
     /// <summary>
     /// Every half second, sets the main camera's follow height: NewHeight past x PositionX,
     /// otherwise MainHeight. It loops until the object or component is disabled and requires
@@ -41,7 +40,6 @@ public class ControlHeightFollow : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
         }
     }
-    #pragma warning restore 162
 
 
     public virtual void Main()

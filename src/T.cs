@@ -45,7 +45,7 @@ public class touchMenu : MonoBehaviour {
 		once = true;
 	}
 	
-	public new virtual void Awake () {
+	public virtual void Awake () {
 		once = true;
 		SoundSource = ((AudioSource)(gameObject.AddComponent(typeof(AudioSource))));
 		SoundSourceStart = ((AudioSource)(gameObject.AddComponent(typeof(AudioSource))));
@@ -141,14 +141,14 @@ public class touchMenu : MonoBehaviour {
 		}
 	}
 	
-	public new virtual void Update () {
+	public virtual void Update () {
 		// The phone's back key asks whether to quit, unless a menu choice is under way.
 		if (Input.GetKeyDown(KeyCode.Escape) && ExitDisable == false) {
 			showexit = true;
 		}
 	}
 	
-	public new virtual void OnGUI () {
+	public virtual void OnGUI () {
 		// A lower depth draws on top, so this menu covers the vignette at -500 but stays under the
 		// typed text at -1000.
 		GUI.depth = -400;
@@ -227,7 +227,7 @@ public class touchMenu : MonoBehaviour {
 		}
 	}
 	
-	public new virtual void Main () {
+	public virtual void Main () {
 	}
 }
 [Serializable]
@@ -237,7 +237,7 @@ public class TouchToLoad : MonoBehaviour {
 	public TouchToLoad () {
 	}
 	
-	public new virtual void OnMouseDown () {
+	public virtual void OnMouseDown () {
 		// Resumes only when a save exists; the exit flag loads the menu scene.
 		if (continuee && LevelSerializer.CanResume) {
 			LevelSerializer.Resume();
@@ -247,7 +247,7 @@ public class TouchToLoad : MonoBehaviour {
 		}
 	}
 	
-	public new virtual void Main () {
+	public virtual void Main () {
 	}
 }
 [Serializable]
@@ -259,7 +259,7 @@ public class TvLightShake : MonoBehaviour {
 		MaxAlpha = 0.6f;
 	}
 	
-	public new virtual void OnEnable () {
+	public virtual void OnEnable () {
 		StartCoroutine(Shake());
 	}
 	
@@ -285,7 +285,7 @@ public class TvLightShake : MonoBehaviour {
 		}
 	}
 	
-	public new virtual void Main () {
+	public virtual void Main () {
 	}
 }
 [Serializable]
@@ -314,11 +314,11 @@ public class Type : MonoBehaviour {
 		ShowText = true;
 	}
 	
-	public new virtual void Awake () {
+	public virtual void Awake () {
 		i = -1;
 	}
 	
-	public new virtual void Update () {
+	public virtual void Update () {
 		// Pausing clears the shown text and resets the description index, so the text starts from
 		// the first description after the pause.
 		if (((TouchPauseMenu)(GetComponent(typeof(TouchPauseMenu)))).isPaused) {
@@ -416,7 +416,7 @@ public class Type : MonoBehaviour {
 		}
 	}
 	
-	public new virtual void OnGUI () {
+	public virtual void OnGUI () {
 		if (currentWord != string.Empty) {
 			GUI.depth = -1000;
 			GUIUtility.ScaleAroundPivot(new Vector2(Screen.width / 800f, Screen.height / 480f), Vector2.zero);
@@ -459,7 +459,7 @@ public class Type : MonoBehaviour {
 		NeedChek = false;
 	}
 	
-	public new virtual void Main () {
+	public virtual void Main () {
 	}
 }
 [Serializable]
@@ -471,15 +471,15 @@ public class VibrateOnEnable : MonoBehaviour {
 		VibratMiliSec = 99999;
 	}
 	
-	public new virtual void OnEnable () {
+	public virtual void OnEnable () {
 		Vibration.Vibrate(VibratMiliSec);
 	}
 	
-	public new virtual void OnDisable () {
+	public virtual void OnDisable () {
 		Vibration.Cancel();
 	}
 	
-	public new virtual void Main () {
+	public virtual void Main () {
 	}
 }
 [Serializable]
@@ -488,14 +488,14 @@ public class Vinteg : MonoBehaviour {
 	public Vinteg () {
 	}
 	
-	public new virtual void OnGUI () {
+	public virtual void OnGUI () {
 		// Drawn over the whole 800x480 layout, under the menu and the text.
 		GUI.depth = -500;
 		GUIUtility.ScaleAroundPivot(new Vector2(Screen.width / 800f, Screen.height / 480f), Vector2.zero);
 		GUI.DrawTexture(new Rect(0, 0, 800, 480), VintegTexture);
 	}
 	
-	public new virtual void Main () {
+	public virtual void Main () {
 	}
 }
 [Serializable]
@@ -518,7 +518,7 @@ public class ZoomIfTouch : MonoBehaviour {
 	/// Hides the listed objects, zooms and moves the camera toward this object, waits, then returns
 	/// to the saved size and position and shows the objects again.
 	/// </summary>
-	public new virtual IEnumerator OnMouseDown () {
+	public virtual IEnumerator OnMouseDown () {
 		int i = 0;
 		while (i < ObjectsToDisable.Length) {
 			if (ObjectsToDisable[i]) {
@@ -559,7 +559,7 @@ public class ZoomIfTouch : MonoBehaviour {
 	/// <summary>
 	/// Shows the listed objects again in case the object is destroyed in the middle of a zoom.
 	/// </summary>
-	public new virtual void OnDestroy () {
+	public virtual void OnDestroy () {
 		int i = 0;
 		while( i < ObjectsToDisable.Length) {
 			if (ObjectsToDisable[i]) {
@@ -569,7 +569,7 @@ public class ZoomIfTouch : MonoBehaviour {
 		}
 	}
 	
-	public new virtual void Main () {
+	public virtual void Main () {
 	}
 }
 [Serializable]
@@ -578,11 +578,11 @@ public class ZoomInPic : MonoBehaviour {
 	public ZoomInPic () {
 	}
 	
-	public new virtual void Update () {
+	public virtual void Update () {
 		// Shrinks the main camera's view every frame for as long as this is enabled.
 		Camera.main.orthographicSize -= ZoomSpeed * Time.deltaTime;
 	}
 	
-	public new virtual void Main () {
+	public virtual void Main () {
 	}
 }
