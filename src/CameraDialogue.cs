@@ -14,7 +14,7 @@ public float ZoomSpeed;
 public class CameraDialogue : MonoBehaviour {
 
 	
-	private Camera Cameraa;
+	private Camera cam;
 	public List<CameraClassD> CinematicD = new List<CameraClassD>();
 	float ZoomSpeed;
 	float targetZooming;

@@ -17,7 +17,7 @@ public class CameraClass //先创建一个名字是CameraClass的类别
 [ System.Serializable ]
 public class CutSceneCamera : MonoBehaviour //把这个代码attach在你想要用的物体的组件上
 {
-	private Camera Cameraa; //摄像机
+	private Camera cam; //摄像机
 	
 	public List <CameraClass> Cinematic=new List<CameraClass>(); //建一个能装下许多CameraClass类自定义内容的列表
 	
@@ -39,10 +39,10 @@ public class CutSceneCamera : MonoBehaviour //把这个代码attach在你想要�
 
 	void Update ()
 	{
-		Camera Cameraa = GetComponent<Camera>(); //让代码知道要控制的摄像机
+		Camera cam = GetComponent<Camera>(); //让代码知道要控制的摄像机
 		Timer = (int)((Time.time - startTime)*2); //计时器读取的时间,那个2是计时速度,数字越大,速度越快
 		Vector3 myPosition = transform.position; //取得摄像机的定位
-		float camSize = Cameraa.orthographicSize; //取得摄像机的距离
+		float camSize = cam.orthographicSize; //取得摄像机的距离
 		for (i=0;i<Cinematic.Count;i++) //开启一个循环,从0开始,反复次数数是CameraClass的列表的数目
 		{ //不断刷新摄像机的坐标,距离
 			if(Cinematic[i].StartTime <= Timer && Cinematic[i].EndTime > Timer)	//如果开始时间小于等于计时器计到的时间,并且结束时间大于计时器计到的时间...
@@ -64,7 +64,7 @@ public class CutSceneCamera : MonoBehaviour //把这个代码attach在你想要�
 					if(GetComponent<CameraFollow>())GetComponent<CameraFollow>().enabled = true; //则允许摄像头跟随玩家移动
 						// Records the camera's x into the list entry itself, so the stored data
 						// changes at runtime.
-						Cinematic[i].XPosition = Cameraa.transform.position.x;
+						Cinematic[i].XPosition = cam.transform.position.x;
 					}
 						else
 						{
@@ -79,7 +79,7 @@ public class CutSceneCamera : MonoBehaviour //把这个代码attach在你想要�
 		// target while CameraFollow also moves it.
 		transform.position = Vector3.MoveTowards(myPosition, target, speed); //摄像机的坐标变化
 		// ZoomSpeed is orthographic size per second.
-		Cameraa.orthographicSize = Mathf.MoveTowards(camSize, targetZooming, ZoomSpeed * Time.deltaTime); //摄像机距离变动
+		cam.orthographicSize = Mathf.MoveTowards(camSize, targetZooming, ZoomSpeed * Time.deltaTime); //摄像机距离变动
 		if(target.x - myPosition.x < 0.1f)
 		bul = true; else bul = false;
 	}

@@ -25,7 +25,7 @@ public class ParticleItself : UnityEngine.MonoBehaviour
         color.a = 0.0001f;
         ((SpriteRenderer)this.GetComponent(typeof(SpriteRenderer))).color = color;
         Vector3 FirstPosition = base.transform.localPosition;
-        Vector3 FirstSCale = base.transform.localScale;
+        Vector3 FirstScale = base.transform.localScale;
         while (true)
         {
             // Once faded out, the particle waits a short random time, then respawns near its first
@@ -37,7 +37,7 @@ public class ParticleItself : UnityEngine.MonoBehaviour
                 // Sets world position from the saved local position, so this only matches when the
                 // parent sits at the origin.
                 base.transform.position = new Vector3((FirstPosition.x + RandomFix), (FirstPosition.y + RandomFix), 0);
-                base.transform.localScale = new Vector3((FirstSCale.x + RandomFix), (FirstSCale.y + RandomFix), 0);
+                base.transform.localScale = new Vector3((FirstScale.x + RandomFix), (FirstScale.y + RandomFix), 0);
                 color = ((SpriteRenderer)this.GetComponent(typeof(SpriteRenderer))).color;
                 color.a = 0.0001f;
                 ((SpriteRenderer)this.GetComponent(typeof(SpriteRenderer))).color = color;

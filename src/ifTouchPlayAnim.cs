@@ -12,7 +12,7 @@ public class ifTouchPlayAnim : MonoBehaviour
 	public GameObject MainAnimer;	//Set cam object
 	public bool SecondTime; 		//if this is true setNormalizer speed to - and play animation revers, need only for animation that want to recover right state
 	
-	private bool Finsih; 		//Set once this script
+	private bool Finish; 		//Set once this script
 	private bool once; 		//Set once this script
 	private bool once2; 		//Set once this script
 	private bool once3; 		//Set once this script
@@ -45,8 +45,8 @@ public class ifTouchPlayAnim : MonoBehaviour
       			(this.ObjectAnim.GetComponent(typeof(Animator)) as Animator).Play("04-PickUpObelisk",-1,1);
       			(this.ObjectAnim.GetComponent(typeof(Animator)) as Animator).speed = -1;
       			(this.MainAnimer.GetComponent(typeof(Animation)) as Animation).Play("VanishTargets");
-      			// Finsih is set only here, so Update acts only after a SecondTime tap on Target0.
-      			Finsih = true;
+      			// Finish is set only here, so Update acts only after a SecondTime tap on Target0.
+      			Finish = true;
       			this.once2 = true; 
 			}
 		} else {	//This is second object
@@ -58,7 +58,7 @@ public class ifTouchPlayAnim : MonoBehaviour
 	}
 	
 	public void Update() {
-		if (Finsih) {	//If pass quest set animation to normal
+		if (Finish) {	//If pass quest set animation to normal
 			// Reverse playback drives normalizedTime below 0 once it passes the clip start. Only
 			// then do Fonos's speed, Position 5 and the Dialogue get set, once.
 			if(!((this.ObjectAnim.GetComponent(typeof(Animator)) as Animator).GetCurrentAnimatorStateInfo(0).normalizedTime >= 0) && once == false) { //When animation ends, set second part of dialogue
